@@ -1,0 +1,9 @@
+namespace NetAnalyzer
+{
+    /// <summary>
+    /// Empty class with no members yet.
+    /// </summary>
+    class FindPacket
+    {
+    }
+}

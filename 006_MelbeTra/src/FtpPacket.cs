@@ -1,0 +1,13 @@
+namespace MelbeTra
+{
+    /// <summary>
+    /// FTP协议封装
+    /// </summary>
+    public class FtpPacket : ApplicationCommandPacket
+    {
+        public FtpPacket(byte[] rawData)
+            : base(rawData)
+        {
+        }
+    }
+}

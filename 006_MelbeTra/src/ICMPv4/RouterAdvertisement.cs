@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using System.Net;
+
+namespace MelbeTra.ICMPv4
+{
+    public class RouterAdvertisement
+    {
+        public byte[] rawData;
+        public int Postion;
+
+
+        public ushort AdvertisementCount;
+        public ushort AddressEntrySize;
+        public ushort LifeTime;
+        public List<IPAddress> RouterAddressList = new List<IPAddress>();
+
+        /// <summary>
+        /// Reads count, entry size and a two-byte lifetime, then takes four-byte addresses until
+        /// the data ends; AddressEntrySize does not change the stride.
+        /// </summary>
+        public static RouterAdvertisement Creat(byte[] data, int postion)
+        {
+            RouterAdvertisement packet = new RouterAdvertisement();
+            packet.rawData = data;
+            packet.Postion = postion;
+            packet.AdvertisementCount = data[postion];
+            packet.AddressEntrySize = data[postion + 1];
+            packet.LifeTime = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion + 2, 2));
+            postion += 4;
+            // A trailing group shorter than four bytes still starts an iteration, so the final
+            // read may run past the end.
+            while (data.Length > postion)
+            {
+                packet.RouterAddressList.Add(ByteConvert.getIPv4(data, postion));
+                postion += 4;
+            }
+            return packet;
+        }
+    }
+}
