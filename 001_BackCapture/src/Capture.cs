@@ -95,21 +95,22 @@ namespace BackCapture
         }
         private void OpenDevie()
         {
-            // The handler is attached again on every call, so a second Start on the same device
-            // delivers each packet twice.
+            // Detached first, so a second Start on the same device delivers each packet once.
+            Device.OnPacketArrival -= Device_OnPacketArrival;
             Device.OnPacketArrival += Device_OnPacketArrival;
-            Device.Open(DeviceMode.Promiscuous, CaptureConfig.ReadTimeOut);
+            Device.Open(DeviceModes.Promiscuous, CaptureConfig.ReadTimeOut);
             // The filter can only be set after Open; an invalid expression throws here and Start
             // wraps it.
             Device.Filter = _FilterStr;
+            offDev.Open(Device);
             Device.StartCapture();
         }
 
-        private void Device_OnPacketArrival(object sender, CaptureEventArgs e)
+        private void Device_OnPacketArrival(object sender, PacketCapture e)
         {
             lock (LockThread)
             {
-                pakQueue.In(e.Packet);
+                pakQueue.In(e.GetPacket());
             }
         }
         private void StartSave()
@@ -121,8 +122,7 @@ namespace BackCapture
         }
         private void SaveTread()
         {
-            // The flag is read without a lock, so Stop relies on Abort rather than on this check
-            // to end the loop.
+            // Stop sets the flag and waits for this loop to end.
             while (!isBackCaptureStop)
             {
                 bool isEmpty = true; ;
@@ -180,8 +180,8 @@ namespace BackCapture
                 // The lock and queue must exist before OpenDevie attaches the callback, which uses
                 // both.
                 pakQueue = new DataQueue<RawCapture>();
-                // pktStream is not reset here, so StreamSize keeps adding up across restarts.
                 PktCount = 0;
+                pktStream = 0;
                 StartTimeStr = DateTime.Now.ToLocalTime().ToString();
                 StartSave();
                 // Saving starts first, so the writer is ready before the first packet arrives.
@@ -203,13 +203,10 @@ namespace BackCapture
                 if (Device.Started)
                     Device.StopCapture();
                 isBackCaptureStop = true;
-                if (CaptureThread.IsAlive)
-                {
-                    // The file is closed only when the thread was still alive, and packets left in
-                    // the queue are not written.
-                    CaptureThread.Abort();
-                    offDev.Close();
-                }
+                // Waits for the save thread, then writes the packets left in the queue and closes the file.
+                CaptureThread.Join();
+                SavePak(pakQueue);
+                offDev.Close();
                 isStarted = false;
                 capState = CaptureState.Stop;
             }

@@ -182,9 +182,8 @@ namespace Chart
                int subH=(int)(pic.Height-orgheight);
                  dsp.Y = (int)(dsp.Y * orgheight / pic.Height+subH);
                Rectangle cp = new Rectangle(0,subH , pic.Width, pic.Height - subH);
-                 Rectangle rp=new Rectangle(0, 0, pic.Width, pic.Height);
-                // The full old image (rp) is scaled into the shorter destination rectangle (cp).
-                gp.DrawImage(pic.Image,cp,rp,GraphicsUnit.Pixel);
+                // The full old image is scaled into the shorter destination rectangle (cp).
+                gp.DrawImage(pic.Image,cp);
             }
             pic.Image = bp;
             _maxValue = newMaxValue;

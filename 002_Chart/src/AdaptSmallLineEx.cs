@@ -236,7 +236,7 @@ namespace Chart
                 // 49, and the old image fills rows 49 to 111.
                 float proportion = pic.Height * (orgMaxValue / newMaxValue);
                 int plusHeight = (int)(pic.Height - proportion);
-                g.DrawImage(pic.Image, new Rectangle(0, plusHeight, pic.Width, pic.Height - plusHeight), new Rectangle(0, 0, pic.Width, pic.Height), GraphicsUnit.Pixel);
+                g.DrawImage(pic.Image, new Rectangle(0, plusHeight, pic.Width, pic.Height - plusHeight));
                 // Cached end points are mapped the same way so the next segment joins the squeezed
                 // curve: y = 0 (the old limit) becomes 49, where 100 sits on the new scale.
                 dsp1.Y = (int)(dsp1.Y * proportion / pic.Height + plusHeight);

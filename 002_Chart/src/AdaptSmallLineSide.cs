@@ -286,9 +286,7 @@ namespace Chart
                 float height = pic.Height * (orgMaxValue/newMaxValue);
                 int offset = (int)(pic.Height - height);
                 graph.DrawImage(pic.Image,
-                    new Rectangle(0, offset, pic.Width, pic.Height - offset),
-                    new Rectangle(0, 0, pic.Width, pic.Height),
-                    GraphicsUnit.Pixel);
+                    new Rectangle(0, offset, pic.Width, pic.Height - offset));
 
                 //注意这种整数变化时取值划
                 dspL1.Y = (int)(dspL1.Y * height / pic.Height + offset);
@@ -349,42 +347,4 @@ namespace Chart
             DrawFrame();
         }
     }
-
-
-
-    /// <summary>
-    /// 值改变时事件句柄的委托
-    /// </summary>
-    public delegate void MaxValueChangeValueHandler(object sender ,ChartEventArgs e);
-
-    /// <summary>
-    /// 参数值改变的事件参数：即两个参数的最大值 
-    /// </summary>
-    public class ChartEventArgs : EventArgs
-    {
-        public ChartEventArgs(float max1, float max2)
-        {
-            this.MaxValue1 = max1;
-            this.MaxValue2 = max2;
-        }
-
-        /// <summary>
-        /// 值1的最大值
-        /// </summary>
-        public float MaxValue1
-        {
-            get;
-            private set;
-        }
-
-        /// <summary>
-        /// 值2的最大值
-        /// </summary>
-        public float MaxValue2
-        {
-            get;
-            private set;
-        }
-    }
-
 }

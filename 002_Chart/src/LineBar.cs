@@ -163,7 +163,7 @@ namespace Chart
             for (int i = this.Height-15; i >= 15; i -= HSpace)
             {
                 g.DrawLine(pen, new Point(70 , i), new Point(75, i)); 
-                string str=val.ToString()+"\0"+_unitStr;
+                string str=val.ToString()+" "+_unitStr;
               
                 // With far alignment anchored at x=70, each label is right-aligned against the
                 // axis and centred on its tick.

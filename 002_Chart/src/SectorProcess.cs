@@ -104,6 +104,7 @@ namespace Chart
                 {
                     _maxValue = value;
                     setSweep();
+                    this.Invalidate();
                 }
             }
         }

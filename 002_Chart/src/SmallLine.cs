@@ -92,6 +92,7 @@ namespace Chart
         {
             pic.Image = null;
             _Value = 0;
+            dsp = new Point(0, pic.Height);
         }
 
         private float _Value;

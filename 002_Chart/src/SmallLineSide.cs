@@ -144,6 +144,10 @@ namespace Chart
             _Value1 = 0;
             _Value2 = 0;
             pic.Image = null;
+            dspR1 = new Point(0, pic.Height);
+            dspR2 = new Point(0, pic.Height);
+            dspL1 = new Point(pic.Width, pic.Height);
+            dspL2 = new Point(pic.Width, pic.Height);
         }
         private float _Value1;
         private float _Value2;

@@ -152,9 +152,9 @@ namespace Chart
                 sizeStr = imgGraphics.MeasureString(str, font);
                 imgGraphics.DrawString(str, font, new SolidBrush(item.Value.FlabellateColor), leftStarPostion + 15, topStartPostion * 20 + 10);
                 topStartPostion++;
-                // Legend rows are 20 pixels apart, but the wrap test uses 15. With radius 150, a
-                // new column starts after 9 rows and is shifted by the last text's width plus 10.
-                if (topStartPostion * 15 + 20 > _radius)
+                // Legend rows are 20 pixels apart. With radius 150, a new column starts after 7
+                // rows and is shifted by the last text's width plus 10.
+                if (topStartPostion * 20 + 20 > _radius)
                 {
                     leftStarPostion = leftStarPostion + (int)(sizeStr.Width + 10);
                     topStartPostion = 0;

@@ -26,15 +26,13 @@ namespace NetAnalyzer
             {
                 if (ad.Addr.ipAddress != null)
                 {
-                    // IP entries end with a newline, but MAC entries use Append and run on into
-                    // the next entry.
                     info.AppendLine("IP地址：" + ad.Addr.ToString());//
                 }
                 else
                 {
                     // An entry without an IP address is treated as a hardware address; a null one
                     // would throw here.
-                    info.Append("MAC地址：" + Format.MacFormat(ad.Addr.hardwareAddress.ToString()));//
+                    info.AppendLine("MAC地址：" + MelbeTra.Unity.MacFormat(ad.Addr.hardwareAddress.ToString()));//
                 }
             }
             return info.ToString();
@@ -84,15 +82,15 @@ namespace NetAnalyzer
             if (netDevice != null)
             {
                 // An empty friendly name falls back to parsing the description.
-                if (!string.IsNullOrEmpty(netDevice.FriendlyName))
+                if (!string.IsNullOrEmpty(netDevice.Interface.FriendlyName))
                 {
-                    return netDevice.FriendlyName;
+                    return netDevice.Interface.FriendlyName;
                 }
             }
             // Takes the text between the first pair of single quotes in the description; with no
-            // quote, s has one element and s[1] throws IndexOutOfRangeException.
+            // quote, the device's name is used.
             var s = device.Description.Split('\'');//设备描述
-            return s[1];
+            return s.Length > 1 ? s[1] : device.Name;
         }
     }
 }

@@ -22,7 +22,7 @@ namespace NetStream
         public int Version;//ip版本类型4或6
         public DirectionType dirType;//方向
         public IPAddress IpAddress;//IP地址
-        public ProtocoloType proType; //协议类型
+        public ProtocolType proType; //协议类型
         public int Size;//封包长度
 
         public static IPItem CreatIpItem(RawCapture rawPacket)//创建IPItem
@@ -45,7 +45,7 @@ namespace NetStream
                 return null;
             }    
 
-            IpPacket ip = IpPacket.GetEncapsulated(p);//获取封装的IP数据
+            IPPacket ip = p.Extract<IPPacket>();//获取封装的IP数据
             // Non-IP frames such as ARP also return null.
             if (ip!=null)//不为空，则是IP封包
             {

@@ -1,4 +1,3 @@
-using PcapLayer;
 using System;
 using System.Linq;
 using MelbeTra.BGP;

@@ -149,57 +149,55 @@ namespace MelbeTra
             {
                 case QqCommandType.Logout:
                     result = "注销登录"; break;
-                case QqCommandType.HeartBeat:
+                case QqCommandType.HeartBeatMessage:
                     result = "心跳信息"; break;
-                case QqCommandType.GetUserOnlineInfoWithoutKernelOnlineInfo: ;
+                case QqCommandType.UpdateUserInfoation: ;
                     result = "更新用户信息"; break;
-                case QqCommandType.SearchUser:
+                case QqCommandType.SerachUser:
                     result = "搜索用户"; break;
-                case QqCommandType.GetUserInfo:
+                case QqCommandType.GetUserInfomation:
                     result = "获取用户信息"; break;
-                case QqCommandType.AddFriendWithoutAuth:
+                case QqCommandType.AddBuddyWithoutAuthentication:
                     result = "不需认证方式添加好友"; break;
-                case QqCommandType.DeleteFriend:
+                case QqCommandType.RemoveBuddy:
                     result = "删除好友"; break;
-                case QqCommandType.SetStatus:
+                case QqCommandType.SetStealthorBusyStatus:
                     result = "设置隐身、示忙等状态"; break;
-                case QqCommandType.AckSysMsg:
+                case QqCommandType.ConfirmReceiveSystemMessages:
                     result = "确认收到系统消息"; break;
-                case QqCommandType.SendIm:
+                case QqCommandType.SendMessage:
                     result = "发送消息"; break;
-                case QqCommandType.RecvIm:
+                case QqCommandType.ReceivedMessage:
                     result = "收到消息"; break;
-                case QqCommandType.RemoveSelf:
+                case QqCommandType.RemoveYourselfOnFriendList:
                     result = "在对方好友列表上删除自己"; break;
                 case QqCommandType.Login:
                     result = "登录"; break;
-                case QqCommandType.GetFriendlist:
+                case QqCommandType.GetFriendsList:
                     result = "获取好友清单"; break;
-                case QqCommandType.GetFriendOnlineInfo:
+                case QqCommandType.GetOnlineFriends:
                     result = "获取在线好友"; break;
-                case QqCommandType.AddGroupName:
+                case QqCommandType.GroupNameOperation:
                     result = "组名称操作"; break;
-                case QqCommandType.GetGroupListWithinGroupInfo:
+                case QqCommandType.DownloadGroupFriend:
                     result = "下载组好友"; break;
-                case QqCommandType.NeedAdditionalInfo://需要额外的信息
+                case QqCommandType.RequestExtraInfomation://需要额外的信息
                     result = "需要额外的信息"; break;
-                case QqCommandType.SignReq://签名操作
+                case QqCommandType.SignatureOperation://签名操作
                     result = "签名操作"; break;
-                case QqCommandType.RecvMsgSys://收到系统消息
+                case QqCommandType.ReceiveSystemMessages://收到系统消息
                     result = "收到系统消息"; break;
-                case QqCommandType.FriendChangeStatus://收到好友状态改变消息
+                case QqCommandType.GetStatusOfFriend://收到好友状态改变消息
                     result = "收到好友状态改变消息"; break;
-                case QqCommandType.Ptt:
+                case QqCommandType.TouchInformation:
                     result = "询问服务器"; break;
-                case QqCommandType.TestCommand:
-                    result = "未知请求"; break;
-                case QqCommandType.UploadSignature:
+                case QqCommandType.LoginRequest:
                     result = "提交验证信息"; break;
                 // Both login stages share one label.
-                case QqCommandType.AuthLoginWereStage1:
-                case QqCommandType.AuthLoginWereStage2:
+                case QqCommandType.LoginVerify:
+                case QqCommandType.LoginVerifyE3:
                     result = "登陆验证"; break;
-                case QqCommandType.AuthLoginWereGetAuthInfo:
+                case QqCommandType.LoginGetInformation:
                     result = "获取验证信息"; break;
                 default:
                     result = "未知命令"; break;

@@ -1,4 +1,3 @@
-using PcapLayer;
 
 namespace MelbeTra
 {

@@ -237,3 +237,182 @@ namespace MelbeTra
         Known=15
     }
 }
+namespace MelbeTra
+{
+    /// <summary>
+    /// 以太网类型（EtherType）
+    /// </summary>
+    public enum EthernetProtocolType : ushort
+    {
+        IpV4 = 0x0800,
+        Arp = 0x0806,
+        ReverseArp = 0x8035,
+        VLanTaggedFrame = 0x8100,
+        Ipx = 0x8137,
+        IpV6 = 0x86DD,
+        Ppp = 0x880B
+    }
+}
+namespace MelbeTra
+{
+    /// <summary>
+    /// ARP硬件类型（RFC 826）
+    /// </summary>
+    public enum HardLayers : byte
+    {
+        Ethernet = 1,
+        ExperimentalEthernet = 2,
+        AX25 = 3,
+        ProNet = 4,
+        Chaos = 5,
+        IEEE802 = 6,
+        ARCNET = 7
+    }
+}
+namespace MelbeTra
+{
+    /// <summary>
+    /// ARP操作码（RFC 826，RFC 903）
+    /// </summary>
+    public enum RawARPOperation : ushort
+    {
+        Request = 1,
+        Reply = 2,
+        ReverseRequest = 3,
+        ReverseReply = 4
+    }
+}
+namespace MelbeTra
+{
+    /// <summary>
+    /// IP协议号
+    /// </summary>
+    public enum IPType : byte
+    {
+        ICMP = 1,
+        IGMP = 2,
+        IPinIP = 4,
+        TCP = 6,
+        EGP = 8,
+        UDP = 17,
+        IPv6 = 41,
+        GRE = 47,
+        ESP = 50,
+        AH = 51,
+        ICMPv6 = 58,
+        OSPF = 89,
+        SCTP = 132
+    }
+}
+namespace MelbeTra
+{
+    /// <summary>
+    /// DNS资源记录类型（RFC 1035，RFC 3596）
+    /// </summary>
+    public enum DnsType : ushort
+    {
+        A = 1,
+        NS = 2,
+        CNAME = 5,
+        SOA = 6,
+        PTR = 12,
+        HINFO = 13,
+        MX = 15,
+        TXT = 16,
+        AAAA = 28,
+        ANY = 255
+    }
+}
+namespace MelbeTra
+{
+    /// <summary>
+    /// DHCP选项类型（RFC 2132）
+    /// </summary>
+    public enum DhcpOptionType : byte
+    {
+        Pad = 0,
+        SubnetMask = 1,
+        Router = 3,
+        DomainNameServer = 6,
+        HostName = 12,
+        DomainName = 15,
+        RequestedIPAddress = 50,
+        IPAddressLeaseTime = 51,
+        DhcpMessageType = 53,
+        ServerIdentifier = 54,
+        ParameterRequestList = 55,
+        RenewalTimeValue = 58,
+        RebindingTimeValue = 59,
+        ClientIdentifier = 61,
+        End = 255
+    }
+}
+namespace MelbeTra
+{
+    /// <summary>
+    /// SCTP块类型（RFC 4960）
+    /// </summary>
+    public enum SctpChunkType : byte
+    {
+        Data = 0,
+        Init = 1,
+        InitAck = 2,
+        SAck = 3,
+        Heartbeat = 4,
+        HeartbeatAck = 5,
+        Abort = 6,
+        Shutdown = 7,
+        ShutdownAck = 8,
+        Error = 9,
+        CookieEcho = 10,
+        CookieAck = 11,
+        ECNE = 12,
+        CWR = 13,
+        ShutdownComplete = 14
+    }
+}
+namespace MelbeTra
+{
+    /// <summary>
+    /// TELNET命令（RFC 854）
+    /// </summary>
+    public enum TelnetCommandType : byte
+    {
+        SE = 240,
+        NOP = 241,
+        DM = 242,
+        BRK = 243,
+        IP = 244,
+        AO = 245,
+        AYT = 246,
+        EC = 247,
+        EL = 248,
+        GA = 249,
+        SB = 250,
+        Will = 251,
+        WillNot = 252,
+        Do = 253,
+        DoNot = 254,
+        IAC = 255
+    }
+}
+namespace MelbeTra
+{
+    /// <summary>
+    /// TELNET选项
+    /// </summary>
+    public enum TelnetOptions : byte
+    {
+        BinaryTransmission = 0,
+        Echo = 1,
+        SuppressGoAhead = 3,
+        Status = 5,
+        TimingMark = 6,
+        TerminalType = 24,
+        NegotiateAboutWindowSize = 31,
+        TerminalSpeed = 32,
+        RemoteFlowControl = 33,
+        Linemode = 34,
+        EnvironmentOption = 36
+    }
+}

@@ -148,7 +148,7 @@ namespace MelbeTra
         /// <summary>
         /// 副头部数据
         /// </summary>
-        public byte[] DeputyHeaderData { get { return rawData.Skip(OSPFFields.NextHeaderPostion).ToArray(); } }
+        public virtual byte[] DeputyHeaderData { get { return rawData.Skip(OSPFFields.NextHeaderPostion).ToArray(); } }
 
         /// <summary>
         /// Returns null for non-Hello packets; a cached result is reused even if rawData is
@@ -159,6 +159,14 @@ namespace MelbeTra
             if (_hello == null && Type == OSPFType.Hello)
                 _hello = new HelloPacket(DeputyHeaderData);
             return _hello;
+        }
+
+        /// <summary>
+        /// The Hello body that ToString prints, in the layout of this packet's version.
+        /// </summary>
+        protected virtual object GethelloInfo()
+        {
+            return GethelloPacket();
         }
 
         public DB_DescriptionPacket GetDBDescriptionPacket()
@@ -203,7 +211,7 @@ namespace MelbeTra
             // Checksum is shown in hex with at least two digits, so 0x3A7 prints as "0x3A7".
             sb.AppendLine("0x" + Checksum.ToString("X2"));
             sb.AppendLine("......");
-            HelloPacket hello = GethelloPacket();
+            object hello = GethelloInfo();
             if (hello != null)
                 sb.AppendLine(hello.ToString());
             return sb.ToString();

@@ -27,7 +27,7 @@ namespace MelbeTra
             }
         }
 
-        public byte[] DeputyHeaderData
+        public override byte[] DeputyHeaderData
         {
             get
             {
@@ -46,6 +46,11 @@ namespace MelbeTra
                 _hello = new OSPFv3.HelloPacket(DeputyHeaderData);
             }
             return _hello;
+        }
+
+        protected override object GethelloInfo()
+        {
+            return GethelloPacket();
         }
 
         public OSPFv3.DB_DescriptionPacket GetDBDescriptionPacket()

@@ -58,7 +58,7 @@ namespace MelbeTra
         private void BuilderCommandList()
         {
             // 第一字节为IAC
-            if (RawData[0] == (byte)TelnetCommandSet.IAC)
+            if (RawData[0] == (byte)TelnetCommandType.IAC)
             {
                 CommandList.Clear();
                 isCommandList = true;
@@ -76,7 +76,7 @@ namespace MelbeTra
                         commandRawData.Add(RawData[index]);
                         index++;
                     }
-                    while (index < RawData.Length && RawData[index] != (byte)TelnetCommandSet.IAC);
+                    while (index < RawData.Length && RawData[index] != (byte)TelnetCommandType.IAC);
                     // Index has already moved past the row, so subtracting the row length gives
                     // its start offset.
                     CommandList.Add(TelnetCommandRow.CreatCommandRow(commandRawData.ToArray(), index - commandRawData.Count));

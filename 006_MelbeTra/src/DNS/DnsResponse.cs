@@ -1,4 +1,3 @@
-using PcapLayer;
 using System;
 using System.Collections.Generic;
 using System.Linq;

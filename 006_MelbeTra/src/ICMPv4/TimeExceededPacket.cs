@@ -1,4 +1,3 @@
-using PcapLayer;
 using System.Linq;
 
 namespace MelbeTra.ICMPv4
