@@ -95,10 +95,11 @@ namespace BackCapture
         }
         private void OpenDevie()
         {
-            // Detached first, so a second Start on the same device delivers each packet once.
-            Device.OnPacketArrival -= Device_OnPacketArrival;
+            // Attached on every call: Stop closes the device, which drops its handlers.
             Device.OnPacketArrival += Device_OnPacketArrival;
-            Device.Open(DeviceModes.Promiscuous, CaptureConfig.ReadTimeOut);
+            // Immediate delivery (MaxResponsiveness), so no packet waits in libpcap's buffer when
+            // Stop comes.
+            Device.Open(DeviceModes.Promiscuous | DeviceModes.MaxResponsiveness, CaptureConfig.ReadTimeOut);
             // The filter can only be set after Open; an invalid expression throws here and Start
             // wraps it.
             Device.Filter = _FilterStr;
@@ -202,6 +203,9 @@ namespace BackCapture
             {
                 if (Device.Started)
                     Device.StopCapture();
+                // Closed, so the next Start opens it afresh: a handle reused after a stop
+                // delivers nothing.
+                Device.Close();
                 isBackCaptureStop = true;
                 // Waits for the save thread, then writes the packets left in the queue and closes the file.
                 CaptureThread.Join();
