@@ -102,11 +102,11 @@ namespace MelbeTra
         {
             get
             {
-                // With X set the sequence uses the full DCCPFields width; otherwise only three
-                // bytes are read.
+                // With X set the sequence uses the full DCCPFields width; otherwise it is the three
+                // bytes 9 to 11 (RFC 4340 5.1).
                 if (X == 1)
                     return ByteConvert.getArryString(ByteConvert.getSubByteArry(rawData, DCCPFields.SequenceNumberPostion, DCCPFields.SequenceNumber));
-                return ByteConvert.getArryString(ByteConvert.getSubByteArry(rawData, DCCPFields.SequenceNumberPostion, 3));
+                return ByteConvert.getArryString(ByteConvert.getSubByteArry(rawData, DCCPFields.RecBitPostion, 3));
             }
         }
 
@@ -126,7 +126,7 @@ namespace MelbeTra
                 {
                     if (X == 1)
                         return ByteConvert.getArryString(ByteConvert.getSubByteArry(rawData, DCCPFields.SequenceNumberPostion + 2 + DCCPFields.SequenceNumber, DCCPFields.SequenceNumber));
-                    return ByteConvert.getArryString(ByteConvert.getSubByteArry(rawData, DCCPFields.PayloadPostion + 1 + 3, 3));
+                    return ByteConvert.getArryString(ByteConvert.getSubByteArry(rawData, DCCPFields.RecBitPostion + 3 + 1, 3));
                 }
                 return "";
             }
@@ -139,8 +139,7 @@ namespace MelbeTra
         {
             get 
             {
-                // For acknowledging types the payload starts 14 bytes past the sequence position
-                // with X set, 7 without.
+                // For acknowledging types the payload starts at 24 with X set, 16 without.
                 if (DccpType == DCCPType.DCCPResponse ||
                     DccpType == DCCPType.DCCPAck ||
                     DccpType == DCCPType.DCCPDataAck ||
@@ -148,13 +147,13 @@ namespace MelbeTra
                 {
                     if (X == 1)
                         return rawData.Skip(DCCPFields.SequenceNumberPostion + 14).ToArray();
-                    return rawData.Skip(DCCPFields.SequenceNumberPostion + 7).ToArray();
+                    return rawData.Skip(DCCPFields.RecBitPostion + 7).ToArray();
                 }
                 if (X == 1)
                     return rawData.Skip(DCCPFields.PayloadPostion).ToArray();
                 // Without X and without an acknowledgement the payload follows the three-byte
-                // sequence number.
-                return rawData.Skip(DCCPFields.SequenceNumberPostion+3).ToArray();
+                // sequence number, at 12.
+                return rawData.Skip(DCCPFields.RecBitPostion+3).ToArray();
             }
         }
     }

@@ -69,20 +69,13 @@ namespace MelbeTra
             }
         }
         /// <summary>
-        /// This depends only on A. A packet with S set and A clear is still given 12.
+        /// 8 bytes, plus 4 when S is set and 4 when A is set (RFC 2637).
         /// </summary>
         public int HeadLength
         {
             get
             {
-                if (A == 0)
-                {
-                    return 12;
-                }
-                else
-                {
-                    return 16;
-                }
+                return 8 + 4 * S + 4 * A;
             }
         }
         public byte[] PayloadData

@@ -200,9 +200,8 @@ namespace MelbeTra
         {
             get
             {
-                // Skips TotalLength bytes, not the header length, so when TotalLength covers the
-                // whole datagram the result is empty.
-                return rawData.Skip((int)TotalLength).ToArray();
+                // Everything after the 20-byte header.
+                return rawData.Skip(IFMPFields.PayloadPostion).ToArray();
             }
         }
     }

@@ -67,7 +67,8 @@ namespace MelbeTra
             }
         }
         /// <summary>
-        /// E, N, T and P all read the same 0x01 bit.
+        /// Option bits (RFC 3208): E 0x01 option extensions, N 0x02 network-significant, T 0x40
+        /// variable-length parity, P 0x80 parity.
         /// </summary>
         public int E
         {
@@ -80,21 +81,21 @@ namespace MelbeTra
         {
             get
             {
-                return (Options & 0x01);
+                return (Options & 0x02) >> 1;
             }
         }
         public int T
         {
             get
             {
-                return (Options & 0x01);
+                return (Options & 0x40) >> 6;
             }
         }
         public int P
         {
             get
             {
-                return (Options & 0x01);
+                return (Options & 0x80) >> 7;
             }
         }
         public UInt16 Checksum

@@ -11,14 +11,14 @@ namespace MelbeTra
         public static readonly int HardwareAddressLength = 1;
         public static readonly int ProtocolAddressLength = 1;
         public static readonly int Opcode = 2;
-        public static readonly int SourceHardwareAddress = 4;
+        public static readonly int SourceHardwareAddress = 6;
         public static readonly int SourceProtocolAddress = 4;
-        public static readonly int DestinationHardwareAddress = 4;
+        public static readonly int DestinationHardwareAddress = 6;
         public static readonly int DestinationProtocolAddress = 4;
         public static readonly int HardwareTypePostion = 0;
         /// <summary>
         /// Worked offsets: hardware type 0, protocol type 2, address lengths 4 and 5, opcode 6,
-        /// source hardware 8, source protocol 12, destination hardware 16, destination protocol 20.
+        /// source hardware 8, source protocol 14, destination hardware 18, destination protocol 24.
         /// </summary>
         public static readonly int ProtocolTypePostion =HardwareTypePostion+HardwareType;
         public static readonly int HardwareAddressLengthPostion = ProtocolTypePostion + ProtocolType;
@@ -29,7 +29,7 @@ namespace MelbeTra
         public static readonly int DestinationHardwareAddressPostion = SourceProtocolAddressPostion + SourceProtocolAddress;
         public static readonly int DestinationProtocolAddressPostion = DestinationHardwareAddressPostion + DestinationHardwareAddress;
         /// <summary>
-        /// 24 bytes in total. The payload starts at the same offset.
+        /// 28 bytes in total. The payload starts at the same offset.
         /// </summary>
         public static readonly int PacketHeadLength = DestinationProtocolAddressPostion+ DestinationProtocolAddress;
         public static readonly int PayloadPostion= DestinationProtocolAddressPostion+ DestinationProtocolAddress;

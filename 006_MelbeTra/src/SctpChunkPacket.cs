@@ -52,8 +52,9 @@ namespace MelbeTra
         {
             get
             {
-                // The payload is cut to ChunkLength bytes, or shorter if the buffer ends first.
-                return rawData.Skip(SctpChunkFields.PayloadPostion).Take(ChunkLength).ToArray();
+                // Chunk Length counts the 4-byte chunk header (RFC 4960 3.2), so the payload is cut
+                // to ChunkLength less the header, or shorter if the buffer ends first.
+                return rawData.Skip(SctpChunkFields.PayloadPostion).Take(ChunkLength - SctpChunkFields.PayloadPostion).ToArray();
             }
         }
     }

@@ -42,7 +42,7 @@ namespace MelbeTra
         /// <summary>
         /// 同步流
         /// </summary>
-        public string SyncStream { get { return "FFFFFFFFFFFF"; } }
+        public string SyncStream { get { return ByteConvert.getArryString(ByteConvert.getSubByteArry(rawData, 0, 6)); } }
 
         /// <summary>
         /// 目标主机MAC地址（重复16次）

@@ -40,7 +40,8 @@ namespace MelbeTra.DNS
                     packet.AnswerType = AnswerType.AdditionalRecords;
                 }
                 packet.Postion = postion;
-                packet.name= ByteConvert.getNameEnd(rawData, rawData[postion + 1]);
+                // The name is a compression pointer: its offset is the low 14 bits of both bytes.
+                packet.name= ByteConvert.getNameEnd(rawData, ((rawData[postion] & 0x3F) << 8) | rawData[postion + 1]);
                 postion += 2;
                 int num1 = rawData[postion++] * (int)Math.Pow(16, 2) + rawData[postion++];
                 int num2 = rawData[postion++] * (int)Math.Pow(16, 2) + rawData[postion++];

@@ -15,8 +15,9 @@ namespace MelbeTra.ICMPv4
         public List<IPAddress> RouterAddressList = new List<IPAddress>();
 
         /// <summary>
-        /// Reads count, entry size and a two-byte lifetime, then takes four-byte addresses until
-        /// the data ends; AddressEntrySize does not change the stride.
+        /// Reads count, entry size and a two-byte lifetime, then takes the router address of each
+        /// entry (AddressEntrySize 32-bit words: address and preference, RFC 1256) until the data
+        /// ends.
         /// </summary>
         public static RouterAdvertisement Creat(byte[] data, int postion)
         {
@@ -27,12 +28,12 @@ namespace MelbeTra.ICMPv4
             packet.AddressEntrySize = data[postion + 1];
             packet.LifeTime = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion + 2, 2));
             postion += 4;
-            // A trailing group shorter than four bytes still starts an iteration, so the final
+            // A trailing entry shorter than four bytes still starts an iteration, so the final
             // read may run past the end.
             while (data.Length > postion)
             {
                 packet.RouterAddressList.Add(ByteConvert.getIPv4(data, postion));
-                postion += 4;
+                postion += packet.AddressEntrySize * 4;
             }
             return packet;
         }

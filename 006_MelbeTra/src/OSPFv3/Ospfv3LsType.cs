@@ -6,7 +6,8 @@ namespace MelbeTra.OSPFv3
     public enum Ospfv3LsType : ushort
     {
         /// <summary>
-        /// Holds the 16-bit LS type field. Every member has 0x2000 set in the upper bits, and the
+        /// Holds the 16-bit LS type field (RFC 5340 A.4.2.1). The upper bits give the flooding
+        /// scope: 0x2000 area, 0x4000 AS (AS-external-LSA), none for link scope (Link-LSA); the
         /// low 13 bits hold the function code. For example, 0x2007 &amp; 0x1FFF gives 7. A value
         /// read from the wire with other upper bits set, such as 0x8000, matches no member even
         /// when its low 13 bits equal a listed function code. Such a value then prints as a plain
@@ -44,7 +45,7 @@ namespace MelbeTra.OSPFv3
                                                   * 
                                                   * Flooding scope: Area */
 
-        ASExternalLSA = 0x2005,       /* 0x2005           AS-external-LSA
+        ASExternalLSA = 0x4005,       /* 0x4005           AS-external-LSA
                                                   *
                                                   * ASExternalLSA describes an area's path to AS External Routes as calculated by a Autonomous System Boundary Router(ASBR).
                                                   * An Autonomous System is a collection of networks under a same administrative entity. 
@@ -66,7 +67,7 @@ namespace MelbeTra.OSPFv3
                                                   * Every NSSA-area must be configured with the "no-summary" attribute to not allow Summary-LSAs
                                                   */
 
-        LinkLSA = 0x2008,             /* 0x2008           Link Local Address, Link Prefix Advertisement (*)
+        LinkLSA = 0x0008,             /* 0x0008           Link Local Address, Link Prefix Advertisement (*)
                                                   *
                                                   * Interface routers send Link-LSA to other routers on the same link to announce their link-local address and local prefix routes to the link.
                                                   */
