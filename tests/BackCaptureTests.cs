@@ -60,10 +60,11 @@ public class BackCaptureTests
         capture.Start();
         Assert.True(capture.isStarted);
         Assert.Equal(CaptureState.Runing, capture.State);
-        Thread.Sleep(300);
+        // The save thread looks at its queue every 200 ms from Start: send just after its look at
+        // 400 ms and stop before the one at 600 ms, so the packets are still queued at Stop.
+        Thread.Sleep(410);
         Send(port, count, size);
-        // Stop soon after, while the save thread may still hold packets in its queue.
-        Thread.Sleep(50);
+        Thread.Sleep(30);
         capture.Stop();
         Assert.False(capture.isStarted);
         Assert.Equal(CaptureState.Stop, capture.State);
@@ -75,7 +76,12 @@ public class BackCaptureTests
     {
         string folder = NewFolder();
         var capture = new Capture(Capture.CreatDevice(LoopbackIndex()), "udp port 47801", folder);
-        string file = CaptureOnce(capture, 47801, 5, 1000);
+        // A short read timeout lets StopCapture return at once, so Stop finds the datagrams still
+        // queued for the save thread: they must reach the file all the same.
+        CaptureConfig.ReadTimeOut = 10;
+        string file;
+        try { file = CaptureOnce(capture, 47801, 5, 1000); }
+        finally { CaptureConfig.ReadTimeOut = 1000; }
 
         Assert.Equal(folder, Path.GetDirectoryName(file));
         Assert.Matches(@"^\d{14}\.pcap$", Path.GetFileName(file));

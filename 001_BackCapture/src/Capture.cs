@@ -192,6 +192,9 @@ namespace BackCapture
             }
             catch (Exception e)
             {
+                // A failed start ends the save thread and closes the device.
+                isBackCaptureStop = true;
+                _device.Close();
                 // Only the message is kept; the original exception and its stack trace are
                 // dropped.
                 throw new BackCaputreException(e.Message);
