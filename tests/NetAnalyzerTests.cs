@@ -151,6 +151,9 @@ public class NetAnalyzerTests
         IPItem big = IPItem.CreatIpItem(new RawCapture(bigFrame.LinkLayerType, bigFrame.Timeval, bigFrame.Data.Concat(new byte[100]).ToArray()));
         Assert.Equal(1, big.CompareTo(small));
         Assert.Equal(-1, small.CompareTo(big));
+        // Frames of one size, or an item against itself, are equal.
+        Assert.Equal(0, small.CompareTo(IPItem.CreatIpItem(Frame("1.1.1.1", "9.9.9.9"))));
+        Assert.Equal(0, big.CompareTo(big));
     }
 
     static T Field<T>(MainForm form, string name)

@@ -81,7 +81,7 @@ namespace NetStream
             try
             {
                 if (this.Size > item.Size) result = 1;
-                else result = -1;
+                else if (this.Size < item.Size) result = -1;
             }
             catch(Exception ex)
             {
