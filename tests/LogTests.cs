@@ -33,9 +33,9 @@ public class LogTests
     {
         LogWriter.Path = null;
         LogWriter.Write("today");
-        Assert.Equal(DateTime.Now.ToString("yyyyMMdd") + ".txt", LogWriter.Path);
-        Assert.Contains("today", File.ReadAllText(LogWriter.Path, Encoding.Default));
-        File.Delete(LogWriter.Path);
+        string today = DateTime.Now.ToString("yyyyMMdd") + ".txt";
+        Assert.Contains("today", File.ReadAllText(today, Encoding.Default));
+        File.Delete(today);
     }
 
     [Fact]

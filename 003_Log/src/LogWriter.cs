@@ -71,11 +71,9 @@ namespace Log
         /// <param name="msg">写入信息</param>
         private static void save( string msg )
         {
-            // Path is filled only when empty, so the first save fixes the file name and later
-            // saves keep appending to that same file, even after the date changes. A relative name
-            // resolves against the current working directory.
-            if( string.IsNullOrEmpty( Path ) )
-                Path = TimePath;
+            // With no Path each save goes to the file of its own day. A relative name resolves
+            // against the current working directory.
+            string file = string.IsNullOrEmpty( Path ) ? TimePath : Path;
 
             //锁定，同时只只有一个线程进行操作
             lock( lockObj )
@@ -83,7 +81,7 @@ namespace Log
                 // The second argument opens the file in append mode, creating it if absent.
                 // Encoding.Default is the system ANSI code page, so readers must use the same code
                 // page for the Chinese labels.
-                using( StreamWriter sw = new StreamWriter(Path, true, Encoding.Default) )
+                using( StreamWriter sw = new StreamWriter(file, true, Encoding.Default) )
                 {
                     sw.WriteLine("NetAnalzyer日志记录 " + DateTime.Now.ToLocalTime().ToString() + " >>>\r\n" + msg + "\r\n");
                 }
@@ -156,15 +154,19 @@ namespace Log
         }
 
         /// <summary>
-        /// isNum is not read; any call with a bool first argument numbers the entry.
+        /// Numbers the entry when isNum is true; false writes it without a number.
         /// </summary>
         public static void Write( bool isNum, string msg )
         {
             string msgNum;
 
+            if( !isNum ) {
+                Write( msg );
+                return;
+            }
             // The counter is static and starts at 1 on the first numbered write. It is shared
-            // across callers and is never reset.
-            msgNum = ( ++writeCount ).ToString( );
+            // across callers and threads and is never reset.
+            msgNum = System.Threading.Interlocked.Increment( ref writeCount ).ToString( );
 
             Write( msgNum + ">>" + msg );
         }
