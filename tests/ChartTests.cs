@@ -201,6 +201,65 @@ public class ChartTests
     }
 
     [Fact]
+    public void LineBarRepaintsItsBarsOnAddAndDrawsItsFrameAtAnyHeight()
+    {
+        using (var form = new Form())
+        {
+            // On a background of its own colour, pic is repainted only when it is itself invalidated.
+            var bar = new LineBar { BackColor = Color.White };
+            form.Controls.Add(bar);
+            form.Show();
+            var pic = bar.Controls.OfType<PictureBox>().Single();
+            int invalidated = 0;
+            pic.Invalidated += (s, e) => invalidated++;
+            bar.Add(LineBarItem.CreatItem("UDP", Color.Blue, 10));
+            Assert.True(invalidated > 0);
+        }
+        // 30 to 34 px leave no room between ticks; the frame is drawn all the same.
+        var small = new LineBar { Height = 32 };
+        Assert.True(System.Threading.Tasks.Task.Run(() => small.MaxValue = 50).Wait(10000));
+    }
+
+    // The line controls are fed once a second for as long as the program runs.
+    [Fact]
+    public void EachUpdateFreesThePictureItReplaces()
+    {
+        var smallLine = new SmallLine();
+        var adaptEx = new AdaptSmallLineEx();
+        var adaptSide = new AdaptSmallLineSide();
+        var fill = new FillSmallLine();
+        var fillEx = new FillSmallLineEx();
+        var updates = new Tuple<Control, Action>[]
+        {
+            Tuple.Create<Control, Action>(smallLine, () => smallLine.ChangeValue = 50),
+            Tuple.Create<Control, Action>(adaptEx, () => adaptEx.ChangeValue(50, 20)),
+            Tuple.Create<Control, Action>(adaptSide, () => adaptSide.ChangeValue(50, 20, true)),
+            Tuple.Create<Control, Action>(adaptSide, () => adaptSide.ChangeValue(50, 20, false)),
+            Tuple.Create<Control, Action>(fill, () => fill.ChangeValue = 50),
+            Tuple.Create<Control, Action>(fillEx, () => fillEx.ChangeValue(50, 20)),
+        };
+        foreach (var update in updates)
+        {
+            update.Item2();
+            Bitmap old = Picture(update.Item1);
+            update.Item2();
+            // A freed bitmap has no size to give.
+            Assert.Throws<ArgumentException>(() => old.Width);
+        }
+    }
+
+    [Fact]
+    public void AValueAboveTheMaximumWithNoRoomToDrawIsTakenWithoutError()
+    {
+        var line = new AdaptSmallLine { Size = new Size(0, 0) };
+        line.ChangeValue = 200;
+        var lineEx = new AdaptSmallLineEx { Size = new Size(0, 0) };
+        lineEx.ChangeValue(200, 200);
+        var side = new AdaptSmallLineSide { Size = new Size(0, 0) };
+        side.ChangeValue(200, 200, true);
+    }
+
+    [Fact]
     public void PieDrawsItsRings()
     {
         var pie = new Pie();

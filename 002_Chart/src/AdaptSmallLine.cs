@@ -130,7 +130,7 @@ namespace Chart
         /// </summary>
         public void Clear()
         {
-            pic.Image = null;
+            using (Image old = pic.Image) pic.Image = null;
             _Value = 0;
             // The next segment starts again from zero at the left edge.
             dsp = new Point(0, pic.Height);
@@ -155,11 +155,13 @@ namespace Chart
             // For example, value 50 with max 100 on a 90 px box gives 45 px, so y = 45.
             float v = _Value / MaxValue * pic.Height;
             Point p1 = new Point(0, (int)(pic.Height - v));
-            gp.DrawLine(new Pen(this.LineColor, 2), dsp, p1);
+            using (Pen pen = new Pen(this.LineColor, 2)) gp.DrawLine(pen, dsp, p1);
             // Next time the whole image moves right by sp, so the stored end point moves with it.
             p1.X += sp;
             dsp = p1;
-            pic.Image = bp;
+            gp.Dispose();
+            // The replaced picture is freed once the new one is shown.
+            using (Image old = pic.Image) pic.Image = bp;
         }
 
         private void ChangMaxValue(float orgMaxValue,float newMaxValue)
@@ -169,6 +171,8 @@ namespace Chart
             {
                 return;
             }
+            // With no area there is no picture to rescale; the maximum stays until there is.
+            if (pic.Width <= 0 || pic.Height <= 0) return;
             Bitmap bp = new Bitmap(pic.Width, pic.Height);
             Graphics gp = Graphics.FromImage(bp);
             gp.SmoothingMode = SmoothingMode.AntiAlias;
@@ -185,7 +189,8 @@ namespace Chart
                 // The full old image is scaled into the shorter destination rectangle (cp).
                 gp.DrawImage(pic.Image,cp);
             }
-            pic.Image = bp;
+            gp.Dispose();
+            using (Image old = pic.Image) pic.Image = bp;
             _maxValue = newMaxValue;
             // The event is raised only after _maxValue holds the new value.
             setEvent(_maxValue);//触发 MaxValueChange事件
@@ -200,15 +205,18 @@ namespace Chart
             Graphics gp = Graphics.FromImage(bp);
             gp.SmoothingMode = SmoothingMode.AntiAlias;
             //绘制网格
+            Pen pen = new Pen(_frameColor, 1);
             for (int i = 0; i < this.Height; i += LineSp)
             {
-                gp.DrawLine(new Pen(_frameColor, 1), 0, i, this.Width, i);
+                gp.DrawLine(pen, 0, i, this.Width, i);
             }
             for (int i = 0; i < this.Width; i += LineSp)
             {
-                gp.DrawLine(new Pen(_frameColor, 1), i, 0, i, this.Height);
+                gp.DrawLine(pen, i, 0, i, this.Height);
             }
-            this.BackgroundImage = bp;
+            pen.Dispose();
+            gp.Dispose();
+            using (Image old = this.BackgroundImage) this.BackgroundImage = bp;
         }
 
        /// <summary>

@@ -149,7 +149,7 @@ namespace Chart
             // Start points return to the bottom-left so the next segment rises from the zero line;
             // the limits keep any enlarged value.
             dsp2 = new Point(0, pic.Height);
-            pic.Image = null;
+            using (Image old = pic.Image) pic.Image = null;
         }
 
         protected float _Value1;
@@ -180,15 +180,17 @@ namespace Chart
             Point p1 = new Point(0, (int)(pic.Height - tmpValue1));
             Point p2 = new Point(0, (int)(pic.Height - tmpValue2));
             //绘制新曲线
-            g.DrawLine(new Pen(_lineColor1, 2), dsp1, p1);
-            g.DrawLine(new Pen(_lineColor2, 2), dsp2, p2);
+            using (Pen pen = new Pen(_lineColor1, 2)) g.DrawLine(pen, dsp1, p1);
+            using (Pen pen = new Pen(_lineColor2, 2)) g.DrawLine(pen, dsp2, p2);
             //缓存数据
             p1.X += sp;
             p2.X += sp;
             dsp1 = p1;
             dsp2 = p2;
             //绘制新的背景
-            pic.Image = bmp;
+            g.Dispose();
+            // The replaced picture is freed once the new one is shown.
+            using (Image old = pic.Image) pic.Image = bmp;
         }
         /// <summary>
         /// 绘制边框
@@ -201,15 +203,18 @@ namespace Chart
             }
             Bitmap bmp = new Bitmap(this.Width, this.Height);
             Graphics g = Graphics.FromImage(bmp);
+            Pen pen = new Pen(_frameColor, 1);
             for (int i = 0; i < this.Height; i += LineSp)
             {
-                g.DrawLine(new Pen(_frameColor, 1), 0, i, this.Width, i);
+                g.DrawLine(pen, 0, i, this.Width, i);
             }
             for (int i = 0; i < this.Width; i += LineSp)
             {
-                g.DrawLine(new Pen(_frameColor, 1), i, 0, i, this.Height);
+                g.DrawLine(pen, i, 0, i, this.Height);
             }
-            this.BackgroundImage = bmp;
+            pen.Dispose();
+            g.Dispose();
+            using (Image old = this.BackgroundImage) this.BackgroundImage = bmp;
         }
 
         /// <summary>
@@ -220,6 +225,11 @@ namespace Chart
             // The scale only ever grows; a smaller new limit leaves the image and both limits
             // unchanged.
             if (orgMaxValue > newMaxValue)
+            {
+                return;
+            }
+            // With no area there is no picture to rescale; the limits stay until there is.
+            if (pic.Width <= 0 || pic.Height <= 0)
             {
                 return;
             }
@@ -242,7 +252,8 @@ namespace Chart
                 dsp1.Y = (int)(dsp1.Y * proportion / pic.Height + plusHeight);
                 dsp2.Y = (int)(dsp2.Y * proportion / pic.Height + plusHeight);
             }
-            pic.Image = bmp;
+            g.Dispose();
+            using (Image old = pic.Image) pic.Image = bmp;
             // The other limit grows by the same factor because its curve was squeezed too; this
             // needs the old limit, so it must run before orgMaxValue is overwritten.
             othMaxValue = othMaxValue * newMaxValue / orgMaxValue;

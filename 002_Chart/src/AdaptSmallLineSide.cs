@@ -178,7 +178,7 @@ namespace Chart
             _Value2 = 0;
 
             // The maximums are kept. Only the values, the picture and the stored points are reset.
-            pic.Image = null;
+            using (Image old = pic.Image) pic.Image = null;
 
             //设置变化点坐标初始值
             dspR1 = new Point(0, pic.Height);
@@ -216,8 +216,8 @@ namespace Chart
             Point end1 = new Point(0, (int)(pic.Height - y1));
             Point end2 = new Point(0, (int)(pic.Height - y2));
 
-            graph.DrawLine(new Pen(_lineColor1, 2), dspR1, end1);
-            graph.DrawLine(new Pen(_lineColor2, 2), dspR2, end2);
+            using (Pen pen = new Pen(_lineColor1, 2)) graph.DrawLine(pen, dspR1, end1);
+            using (Pen pen = new Pen(_lineColor2, 2)) graph.DrawLine(pen, dspR2, end2);
 
             // The stored point is shifted by sp now so that it matches the same pixel after the
             // next call moves the picture.
@@ -225,7 +225,9 @@ namespace Chart
             end2.X += sp;
             dspR1 = end1;//将值点坐标存储，下一次画线使用。
             dspR2 = end2;
-            pic.Image = map;
+            graph.Dispose();
+            // The replaced picture is freed once the new one is shown.
+            using (Image old = pic.Image) pic.Image = map;
         }
         #endregion
 
@@ -252,15 +254,16 @@ namespace Chart
 
             //这里的画线，要在现有像素基础上左移sp个像素后画到图片上一下部分，就不会与前面的图片叠加时有冲掉原图片的部分。
             //即左半部原数据，右半部新数据
-            graph.DrawLine(new Pen(_lineColor1, 2), dspL1, end1);
-            graph.DrawLine(new Pen(_lineColor2, 2), dspL2, end2);
+            using (Pen pen = new Pen(_lineColor1, 2)) graph.DrawLine(pen, dspL1, end1);
+            using (Pen pen = new Pen(_lineColor2, 2)) graph.DrawLine(pen, dspL2, end2);
 
             // The stored point is shifted left by sp for the same reason as in right-hand drawing.
             end1.X -= sp;
             end2.X -= sp;
             dspL1 = end1;
             dspL2 = end2;
-            pic.Image = map;
+            graph.Dispose();
+            using (Image old = pic.Image) pic.Image = map;
         }
         #endregion
 
@@ -271,6 +274,9 @@ namespace Chart
         {
             //新的最大值应大于原最大值
             if (orgMaxValue > newMaxValue)
+                return;
+            // With no area there is no picture to rescale; the maximums stay until there is.
+            if (pic.Width <= 0 || pic.Height <= 0)
                 return;
 
             Bitmap map = new Bitmap(pic.Width, pic.Height);
@@ -294,7 +300,8 @@ namespace Chart
                 dspR1.Y = (int)(dspR1.Y * height / pic.Height + offset);
                 dspR2.Y = (int)(dspR2.Y * height / pic.Height + offset);
             }
-            pic.Image = map;
+            graph.Dispose();
+            using (Image old = pic.Image) pic.Image = map;
             //因为是以相同坐标系为标准的，所以othMaxValue要跟新变化
             othMaxValue = othMaxValue * newMaxValue / orgMaxValue;
             orgMaxValue = newMaxValue;
@@ -314,15 +321,18 @@ namespace Chart
 
             // Grid lines every LineSp pixels cover the whole control and are drawn as its
             // background behind pic.
+            Pen pen = new Pen(_frameColor, 1);
             for (int i = 0; i < this.Height; i += LineSp)
             {
-                graph.DrawLine(new Pen(_frameColor, 1), 0, i, this.Width, i);
+                graph.DrawLine(pen, 0, i, this.Width, i);
             }
             for (int j = 0; j < this.Width; j += LineSp)
             {
-                graph.DrawLine(new Pen(_frameColor, 1), j, 0, j, this.Height);
+                graph.DrawLine(pen, j, 0, j, this.Height);
             }
-            this.BackgroundImage = map;
+            pen.Dispose();
+            graph.Dispose();
+            using (Image old = this.BackgroundImage) this.BackgroundImage = map;
         }
         #endregion
 

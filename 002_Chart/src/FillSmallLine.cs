@@ -55,8 +55,10 @@ namespace Chart
             Point p2=new Point(0,(int)(pic.Height-v));
             // The 28 px pen (sp + 13) is centred on x=0, so only about 14 px land in the bitmap.
             // With the 15 px shift, that leaves roughly a 1 px gap between strokes.
-            gp.DrawLine(new Pen(this.LineColor, sp + 13), new Point(0,this.Height), p2);
-            pic.Image = bp;
+            using (Pen pen = new Pen(this.LineColor, sp + 13)) gp.DrawLine(pen, new Point(0,this.Height), p2);
+            gp.Dispose();
+            // The replaced picture is freed once the new one is shown.
+            using (Image old = pic.Image) pic.Image = bp;
         }
         protected override void DrawFrame()
         {
@@ -65,18 +67,21 @@ namespace Chart
             Graphics gp = Graphics.FromImage(bp);
             gp.SmoothingMode = SmoothingMode.AntiAlias;
             //绘制网格
+            Pen pen = new Pen(_frameColor, 1);
             for (int i = 0; i < this.Height; i += LineSp)
             {
-                gp.DrawLine(new Pen(_frameColor, 1), 0, i, this.Width, i);
+                gp.DrawLine(pen, 0, i, this.Width, i);
             }
+            pen.Dispose();
             for (int i = 0; i < this.Width; i += LineSp)
             {
                 int lineWidth = 1;
                 // Every tenth vertical line, every 150 px with LineSp 15, is drawn 2 px wide.
                 if (i % (LineSp * 10) == 0) lineWidth = 2;
-                gp.DrawLine(new Pen(_frameColor, lineWidth), i, 0, i, this.Height);
+                using (Pen linePen = new Pen(_frameColor, lineWidth)) gp.DrawLine(linePen, i, 0, i, this.Height);
             }
-            this.BackgroundImage = bp;
+            gp.Dispose();
+            using (Image old = this.BackgroundImage) this.BackgroundImage = bp;
         }
 
         protected override void Dispose(bool disposing)

@@ -73,9 +73,11 @@ namespace Chart
             Point p1 = new Point(0, (int)(pic.Height - v));
             Point p2 = new Point(0, (int)(pic.Height - v2));
             Point p3 = new Point(0, pic.Height);
-            gp.DrawLine(new Pen(_lineColor1, sp), p3, p1);
-            gp.DrawLine(new Pen(_lineColor2, sp), p3, p2);
-            pic.Image = bp;
+            using (Pen pen = new Pen(_lineColor1, sp)) gp.DrawLine(pen, p3, p1);
+            using (Pen pen = new Pen(_lineColor2, sp)) gp.DrawLine(pen, p3, p2);
+            gp.Dispose();
+            // The replaced picture is freed once the new one is shown.
+            using (Image old = pic.Image) pic.Image = bp;
         }
 
         protected override void Dispose(bool disposing)

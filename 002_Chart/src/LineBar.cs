@@ -96,7 +96,7 @@ namespace Chart
                 // KeepBit becomes a standard numeric format string. For example, 2 gives "F2", so
                 // 3.14159 is shown as 3.14.
                 _bitStr = "F"+_keepBit.ToString();
-                this.Invalidate();
+                pic.Invalidate();
             }
             get
             {
@@ -121,7 +121,8 @@ namespace Chart
             {
                  DicBarItemList.Add(item.TypeName, item);
             }
-            this.Invalidate();
+            // The bars are painted by pic, so pic is the one to repaint.
+            pic.Invalidate();
         }
         /// <summary>
         /// 清除所添加的项
@@ -156,10 +157,13 @@ namespace Chart
             int val=0;
             // For example, height 143 gives (143-30)/5 = 22 px, so ticks sit at y = 128, 106, 84,
             // 62, 40 and 18.
-            int HSpace=(this.Height-30)/5;
+            // Below 35 px the spacing would be 0 or less and the loop would never end: 1 px at least.
+            int HSpace=Math.Max((this.Height-30)/5, 1);
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Far;
             format.LineAlignment= StringAlignment.Center;
+            Font font = new Font("宋体", 9);
+            SolidBrush brush = new SolidBrush(_frameColor);
             for (int i = this.Height-15; i >= 15; i -= HSpace)
             {
                 g.DrawLine(pen, new Point(70 , i), new Point(75, i)); 
@@ -167,10 +171,15 @@ namespace Chart
               
                 // With far alignment anchored at x=70, each label is right-aligned against the
                 // axis and centred on its tick.
-                g.DrawString(str, new Font("宋体", 9), new SolidBrush(_frameColor), new Point(70, i),format);
+                g.DrawString(str, font, brush, new Point(70, i),format);
                 val += lineValue;
             }
-            this.BackgroundImage = bm;
+            font.Dispose();
+            brush.Dispose();
+            format.Dispose();
+            pen.Dispose();
+            g.Dispose();
+            using (Image old = this.BackgroundImage) this.BackgroundImage = bm;
         }
 
         /// <summary>
@@ -191,6 +200,9 @@ namespace Chart
             int startp = 80;
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Center;
+            Font font = new Font("宋体", 9);
+            SolidBrush brush = new SolidBrush(_frameColor);
+            Pen pen = new Pen(_frameColor, 1);
             foreach (var item in DicBarItemList)
             {
                 // The cast applies to Size alone, so its fraction is dropped before scaling. For
@@ -198,18 +210,22 @@ namespace Chart
                 int barheight = (int)item.Value.Size * (Height - 30) / _maxValue;
                 // The bar's bottom at Height-16 stops just above the 2 px axis line at Height-15.
                 Rectangle rc = new Rectangle(new Point(startp, Height - 16 - barheight), new Size(BarWidth, barheight - 1));
-                g.FillRectangle(new SolidBrush(item.Value.BarColor), rc);
-                g.DrawRectangle(new Pen(_frameColor, 1),rc);
+                using (SolidBrush barBrush = new SolidBrush(item.Value.BarColor)) g.FillRectangle(barBrush, rc);
+                g.DrawRectangle(pen,rc);
 
                  int NumberPos=startp+BarWidth/2;
                 if(_isDrawNumbar)
-                g.DrawString(item.Value.Size.ToString(_bitStr),new Font("宋体", 9),new SolidBrush(_frameColor),new Point(NumberPos,Height-30-barheight),format);
+                g.DrawString(item.Value.Size.ToString(_bitStr),font,brush,new Point(NumberPos,Height-30-barheight),format);
                 if(_isDrawItemName)
-                    g.DrawString(item.Value.TypeName, new Font("宋体", 9), new SolidBrush(_frameColor),new Point(NumberPos,Height-14),format);
+                    g.DrawString(item.Value.TypeName, font, brush,new Point(NumberPos,Height-14),format);
                 
                 // Move right by one bar width plus the 10 px gap.
                 startp += BarWidth + 10;
             }
+            font.Dispose();
+            brush.Dispose();
+            pen.Dispose();
+            format.Dispose();
         }
         /// <summary>
         /// 获取添加项中的最大值
@@ -237,8 +253,7 @@ namespace Chart
         /// <param name="e"></param>
         private void BarGraph_SizeChanged(object sender, EventArgs e)
         {
-            // Heights of 34 px or less would make the tick spacing 0, and the tick loop would
-            // never advance.
+            // At 65 px or less the frame is not redrawn on a resize.
             if (this.Height > 65)
             {
                 DrawFrame();

@@ -181,13 +181,15 @@ namespace Chart
             // This 40-pixel white disc at (230,130) has the same centre (250,150) as both rings
             // and covers their middle.
             graph.FillEllipse(new SolidBrush(Color.White), new Rectangle(point.X + 80, point.Y + 80, 40, 40));
-            // Each call builds a whole new bitmap and replaces the shown chart with it.
-            this.BackgroundImage = map;
+            // Each call builds a whole new bitmap and replaces the shown chart with it, freeing the
+            // old one.
+            graph.Dispose();
+            using (Image old = this.BackgroundImage) this.BackgroundImage = map;
         }
 
         public void Clear()
         {
-            this.BackgroundImage = null;
+            using (Image old = this.BackgroundImage) this.BackgroundImage = null;
         }
     }
 

@@ -200,7 +200,8 @@ namespace Chart
             float startVal = -90;
             
             //Graphics.FillPie 方法 绘制饼图
-            g.FillPie(new SolidBrush(SectorColor),
+            SolidBrush sectorBrush = new SolidBrush(SectorColor);
+            g.FillPie(sectorBrush,
                 //Rectangle 表示外观饼图的矩形尺寸与位置-->做为FillPie的第二个参数
                 new Rectangle(   0, 0,Diameter - (1),Diameter - (1)),
                 //起始和标的角度是Fillpie第3 4个参数
@@ -212,7 +213,7 @@ namespace Chart
             // so the disc sits at (25, 25) with size 100×100.
             Rectangle rec = new Rectangle(temp,temp, InnerDiameter, InnerDiameter);
             //绘制中心椭圆
-            g.FillEllipse(new SolidBrush(InnerColor), rec);
+            using (SolidBrush innerBrush = new SolidBrush(InnerColor)) g.FillEllipse(innerBrush, rec);
 
 
             //再写百分数
@@ -223,13 +224,19 @@ namespace Chart
             // 100 sweeps 90° and shows 25.00%.
             format.LineAlignment = StringAlignment.Center;
             //绘制百分比％
+            Font font = new Font("宋体", 10);//字体大小
+            SolidBrush fontBrush = new SolidBrush(_fontColor);
             g.DrawString((sweepval / 36 * 10).ToString("F2") + "%",//36转10
-                new Font("宋体", 10//字体大小
-                ), new SolidBrush(_fontColor), rec, format);//然后记得format设置定格
+                font, fontBrush, rec, format);//然后记得format设置定格
 
             //将位图绘制到控件上显示
             gp.DrawImage(bp, 0, 0);
             g.Dispose();
+            bp.Dispose();
+            sectorBrush.Dispose();
+            font.Dispose();
+            fontBrush.Dispose();
+            format.Dispose();
         }
         #region 控制属性事件
         //重绘

@@ -90,7 +90,7 @@ namespace Chart
         /// </summary>
         public void Clear()
         {
-            pic.Image = null;
+            using (Image old = pic.Image) pic.Image = null;
             _Value = 0;
             dsp = new Point(0, pic.Height);
         }
@@ -121,11 +121,13 @@ namespace Chart
             // With height 120 and limit 100, a value of 25 gives 30 pixels, so y = 120 - 30 = 90.
             float tmpValue = _Value / MaxValue * pic.Height;
             Point p = new Point(0, (int)(pic.Height - tmpValue));
-            g.DrawLine(new Pen(LineColor, 2), dsp, p);
+            using (Pen pen = new Pen(LineColor, 2)) g.DrawLine(pen, dsp, p);
             // The cached end moves by the same sp the next shift applies, so segments join.
             p.X += sp;
             dsp = p;
-            pic.Image = bmp;
+            g.Dispose();
+            // The replaced picture is freed once the new one is shown.
+            using (Image old = pic.Image) pic.Image = bmp;
         }
         /// <summary>
         /// 绘制边框
@@ -140,15 +142,18 @@ namespace Chart
             Bitmap bmp = new Bitmap(this.Width, this.Height);
             Graphics g = Graphics.FromImage(bmp);
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            Pen pen = new Pen(_frameColor, 1);
             for (int i = 0; i < this.Height; i += LineSp)
             {
-                g.DrawLine(new Pen(_frameColor, 1), 0, i, this.Width, i);
+                g.DrawLine(pen, 0, i, this.Width, i);
             }
             for (int i = 0; i < this.Width; i += LineSp)
             {
-                g.DrawLine(new Pen(_frameColor, 1), i, 0, i, this.Height);
+                g.DrawLine(pen, i, 0, i, this.Height);
             }
-            this.BackgroundImage = bmp;
+            pen.Dispose();
+            g.Dispose();
+            using (Image old = this.BackgroundImage) this.BackgroundImage = bmp;
         }
 
         private void SmallLine_Load(object sender, EventArgs e)

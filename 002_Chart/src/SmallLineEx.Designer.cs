@@ -10,6 +10,7 @@ namespace Chart
             {
                 components.Dispose();
             }
+            if (disposing) LineGP.Dispose();
             base.Dispose(disposing);
         }
 

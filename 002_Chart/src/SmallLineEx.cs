@@ -124,7 +124,7 @@ namespace Chart
             // The next segment starts again from the bottom-left corner.
             dsp1 = new Point(0, pic.Height);
             dsp2 = new Point(0, pic.Height);
-            pic.Image = null;
+            using (Image old = pic.Image) pic.Image = null;
         }
 
         private float _Value1;
@@ -159,15 +159,17 @@ namespace Chart
             Point p1 = new Point(0, (int)(pic.Height - tmpValue1));
             Point p2 = new Point(0, (int)(pic.Height - tmpValue2));
             //绘制新曲线
-            g.DrawLine(new Pen(_lineColor1, 1), dsp1, p1);
-            g.DrawLine(new Pen(_lineColor2, 1), dsp2, p2);
+            using (Pen pen = new Pen(_lineColor1, 1)) g.DrawLine(pen, dsp1, p1);
+            using (Pen pen = new Pen(_lineColor2, 1)) g.DrawLine(pen, dsp2, p2);
             //缓存数据
             p1.X += sp;
             p2.X += sp;
             dsp1 = p1;
             dsp2 = p2;
             //绘制新的背景
-            pic.Image = bmp;
+            g.Dispose();
+            // The replaced picture is freed once the new one is shown.
+            using (Image old = pic.Image) pic.Image = bmp;
         }
         /// <summary>
         /// 绘制边框
@@ -181,15 +183,18 @@ namespace Chart
             // The grid lives in the control's background, apart from the curve image.
             Bitmap bmp = new Bitmap(this.Width, this.Height);
             Graphics g = Graphics.FromImage(bmp);
+            Pen pen = new Pen(_frameColor, 1);
             for (int i = 0; i < this.Height; i += LineSp)
             {
-                g.DrawLine(new Pen(_frameColor, 1), 0, i, this.Width, i);
+                g.DrawLine(pen, 0, i, this.Width, i);
             }
             for (int i = 0; i < this.Width; i += LineSp)
             {
-                g.DrawLine(new Pen(_frameColor, 1), i, 0, i, this.Height);
+                g.DrawLine(pen, i, 0, i, this.Height);
             }
-            this.BackgroundImage = bmp;
+            pen.Dispose();
+            g.Dispose();
+            using (Image old = this.BackgroundImage) this.BackgroundImage = bmp;
         }
 
 

@@ -143,7 +143,7 @@ namespace Chart
         {
             _Value1 = 0;
             _Value2 = 0;
-            pic.Image = null;
+            using (Image old = pic.Image) pic.Image = null;
             dspR1 = new Point(0, pic.Height);
             dspR2 = new Point(0, pic.Height);
             dspL1 = new Point(pic.Width, pic.Height);
@@ -181,15 +181,17 @@ namespace Chart
             Point p1 = new Point(0, (int)(pic.Height - tmpValue1));
             Point p2 = new Point(0, (int)(pic.Height - tmpValue2));
             //绘制新曲线
-            g.DrawLine(new Pen(_lineColor1, 1), dspR1, p1);
-            g.DrawLine(new Pen(_lineColor2, 1), dspR2, p2);
+            using (Pen pen = new Pen(_lineColor1, 1)) g.DrawLine(pen, dspR1, p1);
+            using (Pen pen = new Pen(_lineColor2, 1)) g.DrawLine(pen, dspR2, p2);
             //缓存数据
             p1.X += sp;
             p2.X += sp;
             dspR1 = p1;
             dspR2 = p2;
             //绘制新的背景
-            pic.Image = bmp;
+            g.Dispose();
+            // The replaced picture is freed once the new one is shown.
+            using (Image old = pic.Image) pic.Image = bmp;
         }
 
         private void DrawLineToLeft()
@@ -212,14 +214,15 @@ namespace Chart
             float tmpValue2 = _Value2 / _maxValue2 * pic.Height;
             Point p1 = new Point(pic.Width, (int)(pic.Height - tmpValue1));
             Point p2 = new Point(pic.Width, (int)(pic.Height - tmpValue2));
-            g.DrawLine(new Pen(_lineColor1, 1), dspL1, p1);
-            g.DrawLine(new Pen(_lineColor2, 1), dspL2, p2);
+            using (Pen pen = new Pen(_lineColor1, 1)) g.DrawLine(pen, dspL1, p1);
+            using (Pen pen = new Pen(_lineColor2, 1)) g.DrawLine(pen, dspL2, p2);
             // The cached point moves left by the same sp the next shift will apply.
             p1.X -= sp;
             p2.X -= sp;
             dspL1 = p1;
             dspL2 = p2;
-            pic.Image = bmp;
+            g.Dispose();
+            using (Image old = pic.Image) pic.Image = bmp;
         }
         /// <summary>
         /// 绘制边框
@@ -234,15 +237,18 @@ namespace Chart
             // curve image, so redrawing the grid leaves the curves intact.
             Bitmap bmp = new Bitmap(this.Width, this.Height);
             Graphics g = Graphics.FromImage(bmp);
+            Pen pen = new Pen(_frameColor, 1);
             for (int i = 0; i < this.Height; i += LineSp)
             {
-                g.DrawLine(new Pen(_frameColor, 1), 0, i, this.Width, i);
+                g.DrawLine(pen, 0, i, this.Width, i);
             }
             for (int i = 0; i < this.Width; i += LineSp)
             {
-                g.DrawLine(new Pen(_frameColor, 1), i, 0, i, this.Height);
+                g.DrawLine(pen, i, 0, i, this.Height);
             }
-            this.BackgroundImage = bmp;
+            pen.Dispose();
+            g.Dispose();
+            using (Image old = this.BackgroundImage) this.BackgroundImage = bmp;
         }
 
 

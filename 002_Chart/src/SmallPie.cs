@@ -131,13 +131,13 @@ namespace Chart
                 // Sizes 1 and 3 give sweeps of 90 and 270 degrees. Slices start at angle 0 and run
                 // on in dictionary order.
                 sweepAngle = (float)((item.Value.Size / totalSize) * 360);
-                imgGraphics.FillPie(new SolidBrush(item.Value.FlabellateColor), rt, currentAngle, sweepAngle);
+                using (SolidBrush brush = new SolidBrush(item.Value.FlabellateColor)) imgGraphics.FillPie(brush, rt, currentAngle, sweepAngle);
                 imgGraphics.DrawPie(Pens.White, rt, currentAngle, sweepAngle);
                 currentAngle += sweepAngle;
             }
 
 
-            Font font = new Font(new FontFamily("宋体"), 9);
+            Font font = new Font("宋体", 9);
             int leftStarPostion = _radius + 10;
             int topStartPostion = 0;
             string percentage;
@@ -145,12 +145,14 @@ namespace Chart
             SizeF sizeStr;
             foreach (var item in dicSmallPieList)
             {
-                imgGraphics.FillRectangle(new SolidBrush(item.Value.FlabellateColor), leftStarPostion, topStartPostion * 20 + 10, 10, 10);
+                SolidBrush brush = new SolidBrush(item.Value.FlabellateColor);
+                imgGraphics.FillRectangle(brush, leftStarPostion, topStartPostion * 20 + 10, 10, 10);
                 // A size of 1 out of a total of 4 shows "25.00%".
                 percentage = string.Format("{0:0.00}", item.Value.Size / totalSize * 100) + "%";
                 str = (item.Value.TypeName + ":" + percentage).PadRight(16, '\0');
                 sizeStr = imgGraphics.MeasureString(str, font);
-                imgGraphics.DrawString(str, font, new SolidBrush(item.Value.FlabellateColor), leftStarPostion + 15, topStartPostion * 20 + 10);
+                imgGraphics.DrawString(str, font, brush, leftStarPostion + 15, topStartPostion * 20 + 10);
+                brush.Dispose();
                 topStartPostion++;
                 // Legend rows are 20 pixels apart. With radius 150, a new column starts after 7
                 // rows and is shifted by the last text's width plus 10.
@@ -164,6 +166,8 @@ namespace Chart
 
             g.DrawImage(img, new Point(0, 0));
             imgGraphics.Dispose();
+            img.Dispose();
+            font.Dispose();
         }
         private void SmallPie_Paint(object sender, PaintEventArgs e)
         {
