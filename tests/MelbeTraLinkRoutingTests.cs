@@ -417,7 +417,8 @@ public class MelbeTraLinkRoutingTests
     public void RouterAdvertisementEntriesAreAddressAndPreference()
     {
         // RFC 1256: 2 addresses, entry size 2 words, lifetime 1800; (10.0.0.1, pref 0), (10.0.0.2, pref 5).
-        var advert = RouterAdvertisement.Creat(Cat(IcmpHead, Of(2, 2, 0x07, 0x08, 10, 0, 0, 1, 0, 0, 0, 0, 10, 0, 0, 2, 0, 0, 0, 5)), 4);
+        // Two bytes of padding follow the entries.
+        var advert = RouterAdvertisement.Creat(Cat(IcmpHead, Of(2, 2, 0x07, 0x08, 10, 0, 0, 1, 0, 0, 0, 0, 10, 0, 0, 2, 0, 0, 0, 5, 0, 0)), 4);
         Assert.Equal(2, advert.AdvertisementCount);
         Assert.Equal(1800, advert.LifeTime);
         Assert.Equal(new[] { IPAddress.Parse("10.0.0.1"), IPAddress.Parse("10.0.0.2") }, advert.RouterAddressList);

@@ -42,15 +42,13 @@ namespace MelbeTra
             int postion = 0;
             foreach (var str in lineArry)
             {
-                // Empty pieces are skipped without advancing postion, so a blank line or a bare
-                // trailing newline shifts later positions back by one byte each.
+                // Empty pieces make no head, but a blank line's newline byte still moves postion.
                 if (!string.IsNullOrEmpty(str))
                 {
                     var head = new CommandTypeHead();
                     head.Postion = postion;
                     // The extra byte counts the removed newline; "GET\r" gives length 5 and moves
                     // the next line 5 bytes on.
-                    postion += str.Length + 1;
                     head.Length = str.Length + 1;
                     if (str.EndsWith("\r"))
                     {
@@ -63,6 +61,7 @@ namespace MelbeTra
 
                     cmdTypeHeadList.Add(head);
                 }
+                postion += str.Length + 1;
             }
             return cmdTypeHeadList;
         }

@@ -66,7 +66,7 @@ namespace MelbeTra
 
         /// <summary>
         /// Reads up to and including the first zero byte at offset and renders it as ASCII, the
-        /// zero shown as a dot.
+        /// zero shown as a dot; with no zero byte, the rest of the data.
         /// </summary>
         public static string getNameEnd(byte[] rawData, int offset)
         {
@@ -76,9 +76,7 @@ namespace MelbeTra
                 return "";
             }
             int pos = 0;
-            // With no zero byte, the loop runs past the end and the list indexer throws
-            // ArgumentOutOfRangeException.
-            for (; ; pos++)
+            for (; pos < data.Count; pos++)
             {
                 if (data[pos] == 0)
                 {

@@ -24,7 +24,7 @@ namespace MelbeTra
         /// <summary>
         /// 数据头长度
         /// </summary>
-        public int PacketHeadLength { get { return rawData.Length; } }
+        public int PacketHeadLength { get { return DataOffset * 4; } }
 
         /// <summary>
         /// 源端口

@@ -11,7 +11,10 @@ namespace MelbeTra
     /// </summary>
     public class DnsPacket
     {
-        private byte[] flagsArry;
+        private byte[] flagsArry
+        {
+            get { return ByteConvert.getSubByteArry(rawDnsData, DnsFields.FlagsPostion, DnsFields.Flags); }
+        }
         /// <summary>
         /// DNS原始数据
         /// </summary>
@@ -39,12 +42,9 @@ namespace MelbeTra
         /// </summary>
         public ushort Flags
         {
-            // Reading Flags also stores the two flag bytes that QR, OpCode, AA, TC, RD, RA and
-            // rCode decode, so Flags must be read before any of them or they throw on a null
-            // array.
+            // QR, OpCode, AA, TC, RD, RA and rCode decode the same two flag bytes.
             get
             {
-                flagsArry = ByteConvert.getSubByteArry(rawDnsData, DnsFields.FlagsPostion, DnsFields.Flags);
                 return ByteConvert.ToInt16(flagsArry);
             }
         }
@@ -194,9 +194,14 @@ namespace MelbeTra
         {
             get
             {
-                // Parsing starts at DnsQuery.Postion, a static value, so Query must have been read
-                // first for this offset to match this packet.
-                return DnsResponse.CreatResponse(rawDnsData, DnsQuery.Postion,AnswerCounts, AuthorityCounts, AdditionalCounts);
+                // The records begin past this packet's questions, each read in turn.
+                int postion = DnsFields.DataPostion;
+                for (int i = 0; i < QusetionCounts; i++)
+                {
+                    DnsQuery.CreatQuery(rawDnsData, postion);
+                    postion = DnsQuery.Postion;
+                }
+                return DnsResponse.CreatResponse(rawDnsData, postion,AnswerCounts, AuthorityCounts, AdditionalCounts);
             }
         }
 

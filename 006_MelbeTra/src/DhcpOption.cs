@@ -32,6 +32,12 @@ namespace MelbeTra
             List<DhcpOption> dhcplst = new List<DhcpOption>();
             while (postion >= 0 && postion + 1 < rawData.Length && rawData[postion] != 255)
             {
+                // A pad option (RFC 2132 3.1) is the one byte 0, with no length.
+                if (rawData[postion] == 0)
+                {
+                    postion++;
+                    continue;
+                }
                 DhcpOption dhcpOption = new DhcpOption();
                 dhcpOption.Type = (DhcpOptionType)rawData[postion];
                 dhcpOption.Length = rawData[postion+1];

@@ -140,7 +140,7 @@ namespace MelbeTra
                     Value += item.ToString("X2");
                     Value += ":";
                 }
-                return Value.Substring(0,Value.Length-1);
+                return Value.TrimEnd(':');
             }
         }
         

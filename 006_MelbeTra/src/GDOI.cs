@@ -126,8 +126,8 @@ namespace MelbeTra
         {
             get
             {
-                // Returns the whole buffer length, not the fixed 28-byte header.
-                return rawData.Length;
+                // The fixed header is 28 bytes; the payload follows it.
+                return GDOIFields.PayloadPostion;
             }
         }
 

@@ -31,9 +31,8 @@ namespace MelbeTra
         {
             get
             {
-                // Returns the whole buffer length, so here the "header" length includes the
-                // payload.
-                return rawData.Length;
+                // Gateway type, reserved byte and sequence number: 4 bytes.
+                return GGPFields.PayloadPostion;
             }
         }
 

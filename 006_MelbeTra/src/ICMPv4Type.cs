@@ -115,7 +115,7 @@ namespace MelbeTra.ICMPv4
     public enum RouterAdvertisementCode : byte
     {
         NormalRouterAdvertisement = 0x00,
-        DoesNotRouteCommonTraffic = 0x01,
+        DoesNotRouteCommonTraffic = 0x10,
         Unknow = 0x02
     }
     #endregion

@@ -27,7 +27,7 @@ namespace MelbeTra
         DownloadGroupFriend = 0x0058,
         RequestExtraInfomation = 0x0065,
         SignatureOperation = 0x0067,
-        ReceiveSystemMessages = 0x0050,
+        ReceiveSystemMessages = 0x0080,
         GetStatusOfFriend = 0x0081,
         TouchInformation = 0x0091,
         LoginRequest = 0xBA,

@@ -28,8 +28,8 @@ namespace MelbeTra
         public int PacketHeadLength { 
             get
             {
-                // Returns the buffer length, which may differ from the Length field.
-                return rawData.Length;
+                // Code, identifier and length: 4 bytes.
+                return RawPppPayloadPacketFields.PayloadPostion;
             }
         }
 

@@ -46,7 +46,8 @@ namespace MelbeTra
         public static List<RipRouterItem> CreatRouterItem(byte[] rawData, int postion)
         {
             List<RipRouterItem> reLst = new List<RipRouterItem>();
-            while (postion<rawData.Length)
+            // Each entry is 20 bytes; a shorter remainder is not an entry.
+            while (postion + 20 <= rawData.Length)
             {
                 RipRouterItem item = new RipRouterItem();
                 item.AddressFamily = ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, postion, 2));

@@ -94,15 +94,14 @@ namespace MelbeTra
 
                 foreach( string item in lines)
                 {
-                    // Empty pieces, such as the one after a final newline, are skipped, and their
-                    // bytes are not added to postion.
+                    // Empty pieces, such as the one after a final newline, make no row, but a
+                    // blank line's newline byte still moves postion.
                     if( !string.IsNullOrEmpty(item))
                     {
                         CommandTypeHead head = new CommandTypeHead();
                         head.Postion = postion;
                         // The + 1 counts the '\n' removed by Split; for "ls\r\n" the row starts at
                         // 0 with length 4.
-                        postion += item.Length + 1;
                         head.Length = item.Length + 1;
                         head.Content = item;
 
@@ -114,6 +113,7 @@ namespace MelbeTra
                         }                       
                         NormalList.Add(head);
                     }
+                    postion += item.Length + 1;
                 }
             }           
         }       

@@ -45,7 +45,7 @@ namespace MelbeTra.BVCP
         {
             get
             {
-                // The length is read but not used to trim PayloadData.
+                // The length counts the option and length bytes as well as the data.
                 return rawData[BVCPConfigureFields.LengthPostion];
             }
         }
@@ -57,9 +57,9 @@ namespace MelbeTra.BVCP
         {
             get
             {
-                // Returns everything from offset 2 to the end, even bytes past the declared option
-                // length.
-                return rawData.Skip(BVCPConfigureFields.PayloadPostion).ToArray();
+                // The option's data, from offset 2 to the declared option length; later options
+                // are not part of it.
+                return rawData.Skip(BVCPConfigureFields.PayloadPostion).Take(Length - BVCPConfigureFields.PayloadPostion).ToArray();
             }
         }
     }

@@ -83,7 +83,7 @@ namespace MelbeTra.CCP
         {
             get
             {
-                return rawData.Skip(CcpConfigureFields.PayloadPostion).ToArray();
+                return rawData.Skip(CcpConfigureFields.PayloadPostion).Take(Length - CcpConfigureFields.PayloadPostion).ToArray();
             }
         }
     }

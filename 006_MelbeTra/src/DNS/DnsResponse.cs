@@ -40,9 +40,18 @@ namespace MelbeTra.DNS
                     packet.AnswerType = AnswerType.AdditionalRecords;
                 }
                 packet.Postion = postion;
-                // The name is a compression pointer: its offset is the low 14 bits of both bytes.
-                packet.name= ByteConvert.getNameEnd(rawData, ((rawData[postion] & 0x3F) << 8) | rawData[postion + 1]);
-                postion += 2;
+                if ((rawData[postion] & 0xC0) == 0xC0)
+                {
+                    // A compression pointer: its offset is the low 14 bits of both bytes.
+                    packet.name= ByteConvert.getNameEnd(rawData, ((rawData[postion] & 0x3F) << 8) | rawData[postion + 1]);
+                    postion += 2;
+                }
+                else
+                {
+                    // A name written in full runs to its zero byte, one character a byte.
+                    packet.name = ByteConvert.getNameEnd(rawData, postion);
+                    postion += packet.name.Length;
+                }
                 int num1 = rawData[postion++] * (int)Math.Pow(16, 2) + rawData[postion++];
                 int num2 = rawData[postion++] * (int)Math.Pow(16, 2) + rawData[postion++];
                 packet.dnsType = (DnsType)(ushort)num1;

@@ -16,8 +16,8 @@ namespace MelbeTra.ICMPv4
 
         /// <summary>
         /// Reads count, entry size and a two-byte lifetime, then takes the router address of each
-        /// entry (AddressEntrySize 32-bit words: address and preference, RFC 1256) until the data
-        /// ends.
+        /// of the count entries (AddressEntrySize 32-bit words: address and preference, RFC 1256)
+        /// that the data holds.
         /// </summary>
         public static RouterAdvertisement Creat(byte[] data, int postion)
         {
@@ -28,9 +28,7 @@ namespace MelbeTra.ICMPv4
             packet.AddressEntrySize = data[postion + 1];
             packet.LifeTime = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion + 2, 2));
             postion += 4;
-            // A trailing entry shorter than four bytes still starts an iteration, so the final
-            // read may run past the end.
-            while (data.Length > postion)
+            for (int i = 0; i < packet.AdvertisementCount && data.Length >= postion + 4; i++)
             {
                 packet.RouterAddressList.Add(ByteConvert.getIPv4(data, postion));
                 postion += packet.AddressEntrySize * 4;

@@ -50,7 +50,7 @@ namespace MelbeTra.IPCP
         /// </summary>
         public byte[] PayloadData
         {
-            get { return rawData.Skip(IpcpConfigureFields.PayloadPostion).ToArray(); }
+            get { return rawData.Skip(IpcpConfigureFields.PayloadPostion).Take(Length - IpcpConfigureFields.PayloadPostion).ToArray(); }
         }
     }
 }

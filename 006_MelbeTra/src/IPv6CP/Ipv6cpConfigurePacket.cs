@@ -40,8 +40,8 @@ namespace MelbeTra.IPv6CP
         {
             get
             {
-                // Everything after the type and length, with no check against Length.
-                return rawData.Skip(Ipv6cpConfigureFields.PayloadPostion).ToArray();
+                // The data after the type and length, up to the declared Length.
+                return rawData.Skip(Ipv6cpConfigureFields.PayloadPostion).Take(Length - Ipv6cpConfigureFields.PayloadPostion).ToArray();
             }
         }
       

@@ -143,9 +143,8 @@ namespace MelbeTra.OSPF
             get
             {
                 List<IPAddress> ipAddressList = new List<IPAddress>();
-                // The test only needs two bytes left, so a trailing run of two or three bytes
-                // still reaches getIPv4 and throws.
-                for (int i = 20; rawData.Length > (i + 1); i += 4)
+                // A trailing run of fewer than four bytes holds no address.
+                for (int i = 20; rawData.Length >= (i + 4); i += 4)
                 {
                     ipAddressList.Add(ByteConvert.getIPv4(rawData, i));
                 }

@@ -163,9 +163,8 @@ namespace MelbeTra.OSPFv3
             get
             {
                 List<IPAddress> ipList = new List<IPAddress>();
-                // Steps 4 bytes from offset 20 while at least 2 bytes remain. A trailing 2- or
-                // 3-byte fragment still gets an address read from it.
-                for (int i = HelloFields.ActiveNeighborPostion; rawData.Length > i + 1; i = i + HelloFields.ActiveNeighbor)
+                // Steps 4 bytes from offset 20 while a whole address remains.
+                for (int i = HelloFields.ActiveNeighborPostion; rawData.Length >= i + HelloFields.ActiveNeighbor; i = i + HelloFields.ActiveNeighbor)
                 {
                     ipList.Add(ByteConvert.getIPv4(rawData, i));
                 }
