@@ -93,7 +93,7 @@ namespace BackCapture
             get { return capState; }
             private set { capState = value; }
         }
-        private void OpenDevie()
+        private void OpenDevice()
         {
             // Attached on every call: Stop closes the device, which drops its handlers.
             Device.OnPacketArrival += Device_OnPacketArrival;
@@ -117,16 +117,16 @@ namespace BackCapture
         private void StartSave()
         {
             offDev = new CaptureFileWriterDevice(_LocStr + CaptureConfig.FileName());
-            CaptureThread = new Thread(new ThreadStart(SaveTread));
+            CaptureThread = new Thread(new ThreadStart(SaveThread));
             CaptureThread.IsBackground = true;
             CaptureThread.Start();
         }
-        private void SaveTread()
+        private void SaveThread()
         {
             // Stop sets the flag and waits for this loop to end.
             while (!isBackCaptureStop)
             {
-                bool isEmpty = true; ;
+                bool isEmpty = true;
                 lock (LockThread)
                 {
                     if (pakQueue.Count != 0)//队列不为空
@@ -178,7 +178,7 @@ namespace BackCapture
                 // The flag must be cleared before StartSave, or the new thread exits at once.
                 isBackCaptureStop = false;
                 LockThread = new object();
-                // The lock and queue must exist before OpenDevie attaches the callback, which uses
+                // The lock and queue must exist before OpenDevice attaches the callback, which uses
                 // both.
                 pakQueue = new DataQueue<RawCapture>();
                 PktCount = 0;
@@ -186,7 +186,7 @@ namespace BackCapture
                 StartTimeStr = DateTime.Now.ToLocalTime().ToString();
                 StartSave();
                 // Saving starts first, so the writer is ready before the first packet arrives.
-                OpenDevie();
+                OpenDevice();
                 isStarted = true;
                 capState = CaptureState.Runing;
             }

@@ -9,7 +9,7 @@ namespace BackCapture
         public static bool Enabled = false;
         public static bool CountEnabled=false;
         public static bool SizeEnabled = false;
-        public static bool TimeEnable = false;
+        public static bool TimeEnabled = false;
         public static int Count { get; set; }
         public static double Size { get; set; }
         public static int Time { get; set; }
