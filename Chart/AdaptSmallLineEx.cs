@@ -22,7 +22,7 @@ namespace Chart
             //事件
             if (MaxValueChange != null)
             {
-                var e = new ChartEventArgs(max1, max2);//时间参数封装
+                var e = new ChartEventArgs(max1, max2);//事件参数封装
                 MaxValueChange(this, e);
             }
 

@@ -267,8 +267,9 @@ namespace Chart
         }
         #endregion
 
-        #region /// <summary>
-        /// 最大值改变,并激发时间
+        #region protected virtual void ChangMaxValue(ref float orgMaxValue, ref float othMaxValue, float newMaxValue)
+        /// <summary>
+        /// 最大值改变,并激发事件
         /// </summary>
         protected virtual void ChangMaxValue(ref float orgMaxValue, ref float othMaxValue, float newMaxValue)
         {

@@ -17,8 +17,8 @@ namespace Chart
         public FillSmallLine()
         {
             InitializeComponent();
-            // The 15 px step equals LineSp, so each stroke advances by one grid column.
-            sp = 15;
+            // The step equals LineSp, so each stroke advances by one grid column.
+            sp = LineSp;
         }
         /// <summary>
         /// 设置填充线条的Alpch通道

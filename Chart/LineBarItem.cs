@@ -13,11 +13,11 @@ namespace Chart
         /// <summary>
         /// Copies the arguments as given with no checks. The colour argument becomes BarColor.
         /// </summary>
-        public static LineBarItem CreatItem(string TypeName, Color flableLateColor, Single size)
+        public static LineBarItem CreatItem(string TypeName, Color barColor, Single size)
         {
             LineBarItem item = new LineBarItem();
             item.TypeName = TypeName;
-            item.BarColor = flableLateColor;
+            item.BarColor = barColor;
             item.Size = size;
             return item;
         }

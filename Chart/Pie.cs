@@ -70,7 +70,7 @@ namespace Chart
             float[] valueArry2 = new float[] { total2, values[5], values[6] };
 
             float percent = 0;
-            float starAngle = 0;
+            float startAngle = 0;
             // Outer ring: slice 0 is the sum of values[0..4], and slices 1 and 2 are values[5] and
             // values[6], so values needs at least seven entries. Every share is measured against
             // the sum of all entries.
@@ -81,9 +81,9 @@ namespace Chart
                 if (percent == 0)
                     continue;
                 //填充饼图
-                graph.FillPie(new SolidBrush(colorArry[i]), new Rectangle(point.X, point.Y, diameter, diameter), starAngle, percent);
+                graph.FillPie(new SolidBrush(colorArry[i]), new Rectangle(point.X, point.Y, diameter, diameter), startAngle, percent);
                 //设置边框
-                graph.DrawPie(pen, new Rectangle(point.X, point.Y, diameter, diameter), starAngle, percent);
+                graph.DrawPie(pen, new Rectangle(point.X, point.Y, diameter, diameter), startAngle, percent);
                 //
                 //Pie of Rectangle
                 //这一部分是设置数据标注，一条线的起点和终点，及线上的图例
@@ -93,7 +93,7 @@ namespace Chart
                 // line leaves from the middle of the slice. With centre (250,150) and rx 90, a
                 // slice from 0 to 90 degrees has a mid angle of 45 and starts its line near
                 // (313,213).
-                double lineAngle = (percent / 2 + starAngle) * Math.PI / 180;//中线的弧度
+                double lineAngle = (percent / 2 + startAngle) * Math.PI / 180;//中线的弧度
                 float rx = diameter / 2 - 10;//中线的x半径
                 int sx = (int)(centerX + rx * Math.Cos(lineAngle));
                 int sy = (int)(centerY + rx * Math.Sin(lineAngle));
@@ -123,13 +123,13 @@ namespace Chart
                     format.Alignment = StringAlignment.Near;//右边显示时用左对齐
                     graph.DrawString(poStr[i] + percentStr, font, new SolidBrush(Color.Black), new PointF(ex + legendSpace + 5, ey - 5), format);
                 }
-                starAngle += percent;
+                startAngle += percent;
             }
 
             //画第二层
             int space2 = 20;//第二层直径比第三层直径小的部分（上下左右规格的宽度）
             percent = 0;
-            starAngle = 0;
+            startAngle = 0;
             // The inner ring also starts at 0 degrees and uses the same total, so its five slices
             // together cover exactly the outer ring's first slice.
             for (int i = 0; i < 5; i++)
@@ -138,23 +138,23 @@ namespace Chart
                 if (percent == 0)
                     continue;
                 //填充饼图
-                graph.FillPie(new SolidBrush(colorArry2[i]), new Rectangle(point.X + space2, point.Y + space2, diameter - 2 * space2, diameter - 2 * space2), starAngle, percent);
+                graph.FillPie(new SolidBrush(colorArry2[i]), new Rectangle(point.X + space2, point.Y + space2, diameter - 2 * space2, diameter - 2 * space2), startAngle, percent);
                 //设置边框
-                graph.DrawPie(pen, new Rectangle(point.X + space2, point.Y + space2, diameter - 2 * space2, diameter - 2 * space2), starAngle, percent);
+                graph.DrawPie(pen, new Rectangle(point.X + space2, point.Y + space2, diameter - 2 * space2, diameter - 2 * space2), startAngle, percent);
                 //
                 //Pie of Angle
                 //这一部分是设置数据标注，一条线的起点和终点，及线上的图例
                 //
                 int space3 = 30;//线上图例的间距
                 int space4 = 70;//标注线的长度
-                double lineAngle = (percent / 2 + starAngle) * Math.PI / 180;//中线的弧度
+                double lineAngle = (percent / 2 + startAngle) * Math.PI / 180;//中线的弧度
                 // The inner ring has radius 80 (diameter 160). Its leader runs from radius 60 to
                 // 130, which is past the outer ring's radius of 100.
-                float angle = diameter / 2 - 40;//中线的半径
-                int sx = (int)(centerX + angle * Math.Cos(lineAngle));
-                int sy = (int)(centerY + angle * Math.Sin(lineAngle));
-                int ex = (int)(centerX + (angle + space4) * Math.Cos(lineAngle));
-                int ey = (int)(centerY + (angle + space4) * Math.Sin(lineAngle));
+                float radius = diameter / 2 - 40;//中线的半径
+                int sx = (int)(centerX + radius * Math.Cos(lineAngle));
+                int sy = (int)(centerY + radius * Math.Sin(lineAngle));
+                int ex = (int)(centerX + (radius + space4) * Math.Cos(lineAngle));
+                int ey = (int)(centerY + (radius + space4) * Math.Sin(lineAngle));
                 int legendSpace = space3;
 
                 graph.DrawLine(p, sx, sy, ex, ey);
@@ -175,7 +175,7 @@ namespace Chart
                     format.Alignment = StringAlignment.Near;//右边显示时用左对齐
                     graph.DrawString(poStr2[i] + percentStr, font, new SolidBrush(Color.Black), new PointF(ex + legendSpace + 5, ey - 5), format);
                 }
-                starAngle += percent;
+                startAngle += percent;
             }
 
             // This 40-pixel white disc at (230,130) has the same centre (250,150) as both rings
@@ -217,14 +217,14 @@ namespace Chart
         /// 生成新的小饼图实例
         /// </summary>
         /// <param name="TypeName">类型名</param>
-        /// <param name="flableLateColor">颜色值</param>
+        /// <param name="flabellateColor">颜色值</param>
         /// <param name="size">饼图的大小</param>
         /// <returns>小饼图实例</returns>
-        public static SmallPieItem CreatItem(string TypeName, Color flableLateColor, float size)
+        public static SmallPieItem CreatItem(string TypeName, Color flabellateColor, float size)
         {
             SmallPieItem it = new SmallPieItem();
             it.TypeName = TypeName;
-            it.FlabellateColor = flableLateColor;
+            it.FlabellateColor = flabellateColor;
             it.Size = size;
 
             return it;

@@ -203,7 +203,7 @@ namespace Chart
             SolidBrush sectorBrush = new SolidBrush(SectorColor);
             g.FillPie(sectorBrush,
                 //Rectangle 表示外观饼图的矩形尺寸与位置-->做为FillPie的第二个参数
-                new Rectangle(   0, 0,Diameter - (1),Diameter - (1)),
+                new Rectangle(0, 0, Diameter - 1, Diameter - 1),
                 //起始和标的角度是Fillpie第3 4个参数
                 startVal,sweepval);
             //由于外部圆和中心圆的中心都在中心点 所以中心圆的X(一个坐标点) 和Y 表示中心圆坐标点里距离左边和右边的距离  计算得出的距离

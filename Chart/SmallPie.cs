@@ -138,7 +138,7 @@ namespace Chart
 
 
             Font font = new Font("宋体", 9);
-            int leftStarPostion = _radius + 10;
+            int leftStartPostion = _radius + 10;
             int topStartPostion = 0;
             string percentage;
             string str;
@@ -146,19 +146,19 @@ namespace Chart
             foreach (var item in dicSmallPieList)
             {
                 SolidBrush brush = new SolidBrush(item.Value.FlabellateColor);
-                imgGraphics.FillRectangle(brush, leftStarPostion, topStartPostion * 20 + 10, 10, 10);
+                imgGraphics.FillRectangle(brush, leftStartPostion, topStartPostion * 20 + 10, 10, 10);
                 // A size of 1 out of a total of 4 shows "25.00%".
                 percentage = string.Format("{0:0.00}", item.Value.Size / totalSize * 100) + "%";
                 str = (item.Value.TypeName + ":" + percentage).PadRight(16, '\0');
                 sizeStr = imgGraphics.MeasureString(str, font);
-                imgGraphics.DrawString(str, font, brush, leftStarPostion + 15, topStartPostion * 20 + 10);
+                imgGraphics.DrawString(str, font, brush, leftStartPostion + 15, topStartPostion * 20 + 10);
                 brush.Dispose();
                 topStartPostion++;
                 // Legend rows are 20 pixels apart. With radius 150, a new column starts after 7
                 // rows and is shifted by the last text's width plus 10.
                 if (topStartPostion * 20 + 20 > _radius)
                 {
-                    leftStarPostion = leftStarPostion + (int)(sizeStr.Width + 10);
+                    leftStartPostion = leftStartPostion + (int)(sizeStr.Width + 10);
                     topStartPostion = 0;
                 }
             }  
