@@ -34,7 +34,7 @@ namespace NetAnalyzer
         /// Protocol names offered as filter suggestions; mostly lowercase, but "Cisco hdlc" and
         /// "Gopher" are mixed case.
         /// </summary>
-        public static string[] serachProtocolType ={
+        public static string[] searchProtocolType ={
         "arp",
         "ah",
         "aodv",
@@ -107,7 +107,7 @@ namespace NetAnalyzer
         
     }
 
-    class ProlocolComparer : IEqualityComparer<string>
+    class ProtocolComparer : IEqualityComparer<string>
     {
         public bool Equals(string x, string y)
         {

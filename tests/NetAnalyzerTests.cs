@@ -69,9 +69,9 @@ public class NetAnalyzerTests
         Assert.Empty(AutoSuggest.addressList);
         Assert.Empty(AutoSuggest.portList);
 
-        var comparer = new ProlocolComparer();
+        var comparer = new ProtocolComparer();
         // "ip", "igmp" and "icmp" match every name that contains them; other names match whole, in any case.
-        Assert.Equal(new[] { "icmp", "icmpv4", "icmpv6" }, AutoSuggest.serachProtocolType.Where(p => comparer.Equals(p, "icmp")));
+        Assert.Equal(new[] { "icmp", "icmpv4", "icmpv6" }, AutoSuggest.searchProtocolType.Where(p => comparer.Equals(p, "icmp")));
         Assert.True(comparer.Equals("IGMPv2", "igmp"));
         Assert.True(comparer.Equals("Gopher", "GOPHER"));
         Assert.False(comparer.Equals("udp-lite", "udp"));
