@@ -21,9 +21,9 @@ namespace MelbeTra
         {
         }
 
-        public BVCTType CodeType
+        public BVCPCodeType CodeType
         {
-            get { return (BVCTType)this.Code; }
+            get { return (BVCPCodeType)this.Code; }
         }
 
 

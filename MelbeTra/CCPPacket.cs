@@ -23,9 +23,9 @@ namespace MelbeTra
         /// <summary>
         /// 代码类型
         /// </summary>
-        public CcpCodeTtyep CodeType
+        public CcpCodeType CodeType
         {
-            get { return (CcpCodeTtyep)Code; }
+            get { return (CcpCodeType)Code; }
         }
 
         /// <summary>

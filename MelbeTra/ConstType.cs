@@ -16,7 +16,7 @@ namespace MelbeTra
     /// <summary>
     /// 应用层分过住协议类型
     /// </summary>
-    public enum ApplicationTyep
+    public enum ApplicationType
     {
         /// <summary>
         /// CommandStrType payloads are command plus text and are parsed with CommandTypeHead.
@@ -28,7 +28,7 @@ namespace MelbeTra
 }
 namespace MelbeTra
 {
-    public enum BVCTType : byte
+    public enum BVCPCodeType : byte
     {
         VendorSpecific = 0,
         ConfigureRequest,
@@ -102,7 +102,7 @@ namespace MelbeTra
     /// <summary>
     /// Codes 1 to 7 are consecutive. ResetRequest jumps to 14 and ResetReply follows at 15.
     /// </summary>
-    public enum CcpCodeTtyep : byte
+    public enum CcpCodeType : byte
     {
         VendorSpecific = 0,
         ConfigureRequestRequest = 1,

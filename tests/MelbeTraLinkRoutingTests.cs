@@ -94,7 +94,7 @@ public class MelbeTraLinkRoutingTests
     {
         // RFC 1962 / 1974: Configure-Request id 2 length 9, option 17 (LZS) length 5: history 1, check mode 3.
         var ccp = new CCPPacket(Of(1, 2, 0, 9, 17, 5, 0, 1, 3));
-        Assert.Equal(CcpCodeTtyep.ConfigureRequestRequest, ccp.CodeType);
+        Assert.Equal(CcpCodeType.ConfigureRequestRequest, ccp.CodeType);
         Assert.Equal(2, ccp.Identifier);
         Assert.Equal(MelbeTra.CCP.OptionType.LZS, ccp.ConfigureOptions.Option);
         Assert.Equal(5, ccp.ConfigureOptions.Length);
@@ -106,7 +106,7 @@ public class MelbeTraLinkRoutingTests
     {
         // RFC 1763: Configure-Request id 4 length 7, option 4 (Suppress-Broadcast) length 3.
         var bvcp = new BVCPPacket(Of(1, 4, 0, 7, 4, 3, 1));
-        Assert.Equal(BVCTType.ConfigureRequest, bvcp.CodeType);
+        Assert.Equal(BVCPCodeType.ConfigureRequest, bvcp.CodeType);
         Assert.Equal(7, bvcp.Length);
         Assert.Equal(MelbeTra.BVCP.OptionType.BV_Suppress_Broadcast, bvcp.ConfigureOptions.Option);
         Assert.Equal(Of(1), bvcp.ConfigureOptions.PayloadData);
