@@ -41,7 +41,7 @@ namespace MelbeTra
         /// </summary>
         public ushort Length
         {
-            get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, BgpFields.LengthPostion, BgpFields.Length)); }
+            get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, BgpFields.LengthPostion, BgpFields.Length)); }
         }
 
         /// <summary>

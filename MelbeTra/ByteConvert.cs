@@ -25,7 +25,7 @@ namespace MelbeTra
             return (Int32)FromBytes(value, 4);
         }
 
-        public static UInt16 ToInt16(Byte[] value)
+        public static UInt16 ToUInt16(Byte[] value)
         {
             return (UInt16)FromBytes(value, 2);
         }

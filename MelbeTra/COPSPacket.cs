@@ -69,7 +69,7 @@ namespace MelbeTra
         {
             get
             {
-                return (CopsClientType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, COPSFields.ClientTypePostion, COPSFields.ClientType));
+                return (CopsClientType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, COPSFields.ClientTypePostion, COPSFields.ClientType));
             }
         }
 

@@ -63,7 +63,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, CbtFields.ChecksumPostion, CbtFields.Checksum));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, CbtFields.ChecksumPostion, CbtFields.Checksum));
             }
         }
         public byte[] PayloadData

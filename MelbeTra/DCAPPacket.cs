@@ -57,7 +57,7 @@ namespace MelbeTra
         /// </summary>
         public ushort Length
         {
-            get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, DCAPFields.LengthPostion, DCAPFields.Length)); }
+            get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, DCAPFields.LengthPostion, DCAPFields.Length)); }
         }
         /// <summary>
         /// 数据部分

@@ -29,12 +29,12 @@ namespace MelbeTra
         /// <summary>
         /// 源端口
         /// </summary>
-        public ushort SourcePort { get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, DCCPFields.SourcePortPostion, DCCPFields.SourcePort)); } }
+        public ushort SourcePort { get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, DCCPFields.SourcePortPostion, DCCPFields.SourcePort)); } }
 
         /// <summary>
         /// 目的端口
         /// </summary>
-        public ushort DestinationPort { get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, DCCPFields.DestinationPortPostion, DCCPFields.DestinationPort)); } }
+        public ushort DestinationPort { get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, DCCPFields.DestinationPortPostion, DCCPFields.DestinationPort)); } }
 
         /// <summary>
         /// 数据偏移
@@ -59,7 +59,7 @@ namespace MelbeTra
         /// <summary>
         /// 校验和
         /// </summary>
-        public ushort Checksum { get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, DCCPFields.ChecksumPostion, DCCPFields.Checksum)); } }
+        public ushort Checksum { get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, DCCPFields.ChecksumPostion, DCCPFields.Checksum)); } }
 
         /// <summary>
         /// reserved/type/X 掩码

@@ -33,7 +33,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.IDPostion, DnsFields.ID));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.IDPostion, DnsFields.ID));
             }
         }
 
@@ -45,7 +45,7 @@ namespace MelbeTra
             // QR, OpCode, AA, TC, RD, RA and rCode decode the same two flag bytes.
             get
             {
-                return ByteConvert.ToInt16(flagsArry);
+                return ByteConvert.ToUInt16(flagsArry);
             }
         }
 
@@ -135,7 +135,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.QuestionsCountsPostion, DnsFields.QuestionsCounts));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.QuestionsCountsPostion, DnsFields.QuestionsCounts));
             }
         }
 
@@ -146,7 +146,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.AnswersCountsPostion, DnsFields.AnswersCounts));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.AnswersCountsPostion, DnsFields.AnswersCounts));
             }
         }
 
@@ -157,7 +157,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.AuthorityCountsPostion, DnsFields.AuthorityCounts));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.AuthorityCountsPostion, DnsFields.AuthorityCounts));
             }
         }
 
@@ -168,7 +168,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.AdditionalCountsPostion, DnsFields.AdditionalCounts));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawDnsData, DnsFields.AdditionalCountsPostion, DnsFields.AdditionalCounts));
             }
         }
 

@@ -49,7 +49,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, DSRFields.PayloadLengthPostion, DSRFields.PayloadLength));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, DSRFields.PayloadLengthPostion, DSRFields.PayloadLength));
             }
         }
 

@@ -73,7 +73,7 @@ namespace MelbeTra
         /// </summary>
         public ushort Secs
         {
-            get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, DhcpFields.secsPostion, DhcpFields.secs)); }
+            get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, DhcpFields.secsPostion, DhcpFields.secs)); }
         }
         
         /// <summary>
@@ -81,7 +81,7 @@ namespace MelbeTra
         /// </summary>
         public ushort Flags
         {
-            get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, DhcpFields.flagsPostion, DhcpFields.flags)); }
+            get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, DhcpFields.flagsPostion, DhcpFields.flags)); }
         }
 
         public int Unicast

@@ -66,7 +66,7 @@ namespace MelbeTra
         /// </summary>
         public ushort Checksum
         {
-            get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, EGPFields.ChecksumPostion, EGPFields.Checksum)); }
+            get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, EGPFields.ChecksumPostion, EGPFields.Checksum)); }
         }
 
 
@@ -75,7 +75,7 @@ namespace MelbeTra
         /// </summary>
         public ushort AutonomousSystem
         {
-            get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, EGPFields.AutonomousSystemPostion, EGPFields.AutonomousSystem)); }
+            get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, EGPFields.AutonomousSystemPostion, EGPFields.AutonomousSystem)); }
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace MelbeTra
         /// </summary>
         public ushort Sequence
         {
-            get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, EGPFields.SequencePostion, EGPFields.Sequence)); }
+            get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, EGPFields.SequencePostion, EGPFields.Sequence)); }
         }
 
 

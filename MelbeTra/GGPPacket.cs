@@ -67,7 +67,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, GGPFields.SequenceNumberPostion, GGPFields.SequenceNumber));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, GGPFields.SequenceNumberPostion, GGPFields.SequenceNumber));
             }
         }
 

@@ -33,7 +33,7 @@ namespace MelbeTra
             {
                 // Reads the first two bytes together as one 16-bit value: the flag byte followed
                 // by the flags/version byte.
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, 0, GREFields.CRKSsRecur + GREFields.FlagsVersion));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, 0, GREFields.CRKSsRecur + GREFields.FlagsVersion));
             }
         }
 
@@ -169,7 +169,7 @@ namespace MelbeTra
             get
             {
                 // Bytes 2–3 are read as an EtherType value telling what the tunnel carries.
-                return (EthernetProtocolType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, GREFields.ProtocolPostion, GREFields.Protocol));
+                return (EthernetProtocolType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, GREFields.ProtocolPostion, GREFields.Protocol));
             }
         }
 

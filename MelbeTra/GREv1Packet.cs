@@ -16,14 +16,14 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, GREv1Fields.PayloadLengthPostion, GREv1Fields.PayloadLength));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, GREv1Fields.PayloadLengthPostion, GREv1Fields.PayloadLength));
             }
         }
         public UInt16 CallID
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, GREv1Fields.CallIDPostion, GREv1Fields.CallID));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, GREv1Fields.CallIDPostion, GREv1Fields.CallID));
             }
         }
         /// <summary>

@@ -86,7 +86,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, IFMPFields.TotalLengthPostion, IFMPFields.TotalLength));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, IFMPFields.TotalLengthPostion, IFMPFields.TotalLength));
             }
         }
 
@@ -97,7 +97,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, IFMPFields.IdentificationPostion, IFMPFields.Identification));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, IFMPFields.IdentificationPostion, IFMPFields.Identification));
             }
         }
 
@@ -108,7 +108,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, IFMPFields.Flags_FragmentOffsetPostion, IFMPFields.Flags_FragmentOffset));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, IFMPFields.Flags_FragmentOffsetPostion, IFMPFields.Flags_FragmentOffset));
             }
         }
 
@@ -165,7 +165,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, IFMPFields.HeaderChecksumPostion, IFMPFields.HeaderChecksum));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, IFMPFields.HeaderChecksumPostion, IFMPFields.HeaderChecksum));
             }
         }
 

@@ -46,7 +46,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, IPXFields.ChecksumPostion, IPXFields.Checksum));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, IPXFields.ChecksumPostion, IPXFields.Checksum));
             }
         }
 
@@ -57,7 +57,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, IPXFields.PacketLengthPostion, IPXFields.PacketLength));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, IPXFields.PacketLengthPostion, IPXFields.PacketLength));
             }
         }
 
@@ -120,7 +120,7 @@ namespace MelbeTra
             {
                 // The 16-bit value is cast to the enum as is; values with no named member still
                 // come through as plain numbers.
-                return (IPXSocket)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, IPXFields.DestinationSocketPostion, IPXFields.DestinationSocket));
+                return (IPXSocket)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, IPXFields.DestinationSocketPostion, IPXFields.DestinationSocket));
             }
         }
 
@@ -153,7 +153,7 @@ namespace MelbeTra
         {
             get
             {
-                return (IPXSocket)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, IPXFields.SourceSocketPostion, IPXFields.SourceSocket));
+                return (IPXSocket)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, IPXFields.SourceSocketPostion, IPXFields.SourceSocket));
             }
         }
 

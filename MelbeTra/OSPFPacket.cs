@@ -118,7 +118,7 @@ namespace MelbeTra
         /// <summary>
         /// 包长度
         /// </summary>
-        public ushort Length { get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, OSPFFields.LengthPostion, OSPFFields.Length)); } }
+        public ushort Length { get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, OSPFFields.LengthPostion, OSPFFields.Length)); } }
 
         /// <summary>
         /// 源协议地址
@@ -133,12 +133,12 @@ namespace MelbeTra
         /// <summary>
         /// 校验和
         /// </summary>
-        public ushort Checksum { get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, OSPFFields.ChecksumPostion, OSPFFields.Checksum)); } }
+        public ushort Checksum { get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, OSPFFields.ChecksumPostion, OSPFFields.Checksum)); } }
 
         /// <summary>
         /// 认证类型
         /// </summary>
-        public OSPFAuType AuType { get { return (OSPFAuType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, OSPFFields.AuTypePostion, OSPFFields.AuType)); } }
+        public OSPFAuType AuType { get { return (OSPFAuType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, OSPFFields.AuTypePostion, OSPFFields.AuType)); } }
 
         /// <summary>
         /// 认证字段

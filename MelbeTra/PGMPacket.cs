@@ -24,14 +24,14 @@ namespace MelbeTra
         {
             get
             {
-                return  ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, PGMFields.SourcePortPostion, PGMFields.SourcePort));
+                return  ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, PGMFields.SourcePortPostion, PGMFields.SourcePort));
             }
         }
         public UInt16 DestinationPort
         {
             get
             {
-                return  ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, PGMFields.DestinationPortPostion, PGMFields.DestinationPort));
+                return  ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, PGMFields.DestinationPortPostion, PGMFields.DestinationPort));
             }
         }
         public byte Flags
@@ -102,7 +102,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, PGMFields.ChecksumPostion, PGMFields.Checksum));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, PGMFields.ChecksumPostion, PGMFields.Checksum));
             }
         }
         public String GlobalSourceID
@@ -117,7 +117,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, PGMFields.TSDULengthPostion, PGMFields.TSDULength));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, PGMFields.TSDULengthPostion, PGMFields.TSDULength));
             }
         }
         public byte[] PayloadData

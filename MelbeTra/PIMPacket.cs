@@ -86,7 +86,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, PIMFields.ChecksumPostion, PIMFields.Checksum));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, PIMFields.ChecksumPostion, PIMFields.Checksum));
             }
         }
 

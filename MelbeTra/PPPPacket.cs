@@ -59,7 +59,7 @@ namespace MelbeTra
                 // Only 1- and 2-byte headers can be decoded. Any other length throws here.
                 if (_headLength == 2)
                 {
-                    return (PPPProType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, 0, _headLength));
+                    return (PPPProType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, 0, _headLength));
                 }
                 else if(_headLength==1)
                 {

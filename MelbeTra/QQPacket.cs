@@ -33,18 +33,18 @@ namespace MelbeTra
         /// <summary>
         /// QQ 协议版本信息（0x0802）
         /// </summary>
-        public ushort Version { get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, QqFields.VersionPostion, QqFields.Version)); } }
+        public ushort Version { get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, QqFields.VersionPostion, QqFields.Version)); } }
 
 
         /// <summary>
         /// 命令
         /// </summary>
-        public QqCommandType Command { get { return (QqCommandType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, QqFields.CommandPostion, QqFields.Command)); } }
+        public QqCommandType Command { get { return (QqCommandType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, QqFields.CommandPostion, QqFields.Command)); } }
 
         /// <summary>
         /// 包序列，每发送一个新的非重发包+1
         /// </summary>
-        public ushort Sequence { get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, QqFields.SequencePostion, QqFields.Sequence)); } }
+        public ushort Sequence { get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, QqFields.SequencePostion, QqFields.Sequence)); } }
 
         /// <summary>
         /// QQ号

@@ -58,7 +58,7 @@ namespace MelbeTra
         /// </summary>
         public ushort RecBits
         {
-            get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(this.rawData, RIPngFields.RecBitsPostion, RIPngFields.RecBits)); }
+            get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(this.rawData, RIPngFields.RecBitsPostion, RIPngFields.RecBits)); }
         }
 
         /// <summary>

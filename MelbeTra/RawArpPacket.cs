@@ -30,14 +30,14 @@ namespace MelbeTra
             get
             {
                 // Only the low byte of the 16-bit hardware type is kept before the enum cast.
-                return (HardLayers)(byte)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, RawArpFields.HardwareTypePostion, RawArpFields.HardwareType));
+                return (HardLayers)(byte)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, RawArpFields.HardwareTypePostion, RawArpFields.HardwareType));
             }
         }
         public EthernetProtocolType ProtocolType
         {
             get
             {
-                return (EthernetProtocolType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, RawArpFields.ProtocolTypePostion, RawArpFields.ProtocolType));
+                return (EthernetProtocolType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, RawArpFields.ProtocolTypePostion, RawArpFields.ProtocolType));
             }
         }
 
@@ -60,7 +60,7 @@ namespace MelbeTra
         {
             get
             {
-                return (RawARPOperation)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, RawArpFields.OpcodePostion, RawArpFields.Opcode));
+                return (RawARPOperation)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, RawArpFields.OpcodePostion, RawArpFields.Opcode));
             }
         }
 

@@ -61,7 +61,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, RawPppPayloadPacketFields.LengthPostion, RawPppPayloadPacketFields.Length));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, RawPppPayloadPacketFields.LengthPostion, RawPppPayloadPacketFields.Length));
             }
         }
 

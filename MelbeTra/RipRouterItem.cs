@@ -50,9 +50,9 @@ namespace MelbeTra
             while (postion + 20 <= rawData.Length)
             {
                 RipRouterItem item = new RipRouterItem();
-                item.AddressFamily = ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, postion, 2));
+                item.AddressFamily = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, postion, 2));
                 postion += 2;
-                item.RouteTag = ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, postion, 2));
+                item.RouteTag = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, postion, 2));
                 postion += 2;
                 item.IPaddress = ByteConvert.getIPv4Address(rawData, postion);
                 postion += 4;

@@ -64,7 +64,7 @@ namespace MelbeTra
         {
             get
             {
-                return (EthernetProtocolType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(this.rawData, SNAPFields.EtherTypePostion, SNAPFields.EtherType));
+                return (EthernetProtocolType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(this.rawData, SNAPFields.EtherTypePostion, SNAPFields.EtherType));
             }
         }
 

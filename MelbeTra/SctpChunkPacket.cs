@@ -41,7 +41,7 @@ namespace MelbeTra
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, SctpChunkFields.ChunkLengthPostion, SctpChunkFields.ChunkLength));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, SctpChunkFields.ChunkLengthPostion, SctpChunkFields.ChunkLength));
             }
         }
 

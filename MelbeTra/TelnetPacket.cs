@@ -202,8 +202,8 @@ namespace MelbeTra
                     case TelnetOptions.NegotiateAboutWindowSize:
                         // Window size is two 16-bit values at offsets 3 and 5; bytes 00 50 00 18
                         // give "Width: 80 Height: 24".
-                        row.SubOptionStrValue = "Width: " + ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, 3, 2)).ToString() +
-                        " Height: " + ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, 5, 2)).ToString();
+                        row.SubOptionStrValue = "Width: " + ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, 3, 2)).ToString() +
+                        " Height: " + ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, 5, 2)).ToString();
                         break;
 
                     default:

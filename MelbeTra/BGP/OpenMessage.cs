@@ -30,11 +30,11 @@ namespace MelbeTra.BGP
         /// <summary>
         /// 本地AS号
         /// </summary>
-        public ushort MyAs { get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, OpenMessageFields.MyAsPostion, OpenMessageFields.MyAs)); } }
+        public ushort MyAs { get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, OpenMessageFields.MyAsPostion, OpenMessageFields.MyAs)); } }
         /// <summary>
         /// 保持时间
         /// </summary>
-        public ushort HoldTime { get { return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, OpenMessageFields.HoldTimePostion, OpenMessageFields.HoldTime)); } }
+        public ushort HoldTime { get { return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, OpenMessageFields.HoldTimePostion, OpenMessageFields.HoldTime)); } }
         /// <summary>
         /// 标识符
         /// </summary>

@@ -35,8 +35,8 @@ namespace MelbeTra.DNS
             DnsQuery query = new DnsQuery();
             query.name = ByteConvert.getNameEnd(rawDnsData, postion);
             postion += query.name.Length;
-            query.dnsType = (DnsType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawDnsData, postion, 2));
-            query.dnsClass = (DnsClass)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawDnsData, postion + 2, 2));
+            query.dnsType = (DnsType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawDnsData, postion, 2));
+            query.dnsClass = (DnsClass)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawDnsData, postion + 2, 2));
             Postion = postion + 4;
             return query;
         }

@@ -58,7 +58,7 @@ namespace MelbeTra.DNS
                 packet.dnsClass = (DnsClass)(ushort)num2;
                 packet.TTL = ByteConvert.ToInt32(rawData.Skip(postion).Take(4).ToArray());
                 postion = postion+4;
-                packet.payLength = ByteConvert.ToInt16(rawData.Skip(postion).Take(2).ToArray());
+                packet.payLength = ByteConvert.ToUInt16(rawData.Skip(postion).Take(2).ToArray());
                 postion = postion + 2;
                 if (packet.dnsType == DnsType.A)
                 {

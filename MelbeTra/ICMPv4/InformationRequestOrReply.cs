@@ -22,8 +22,8 @@ namespace MelbeTra.ICMPv4
 
             packet.rawData = data;
             packet.Postion = postion;
-            packet.Identifier = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion, 2));
-            packet.SequenceNumber = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion + 2 , 2));
+            packet.Identifier = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion, 2));
+            packet.SequenceNumber = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion + 2 , 2));
             packet.PayloadData = data.Skip(postion + 4).ToArray();
 
             return packet;

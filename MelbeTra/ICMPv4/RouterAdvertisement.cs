@@ -26,7 +26,7 @@ namespace MelbeTra.ICMPv4
             packet.Postion = postion;
             packet.AdvertisementCount = data[postion];
             packet.AddressEntrySize = data[postion + 1];
-            packet.LifeTime = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion + 2, 2));
+            packet.LifeTime = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion + 2, 2));
             postion += 4;
             for (int i = 0; i < packet.AdvertisementCount && data.Length >= postion + 4; i++)
             {

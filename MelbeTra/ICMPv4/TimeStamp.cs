@@ -37,8 +37,8 @@ namespace MelbeTra.ICMPv4
             result.Postion = postion;
             // There are 16 bytes of fixed fields after postion: id, sequence, then three 4-byte
             // timestamps at +4, +8 and +12.
-            result.Identifier = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion, 2));
-            result.SequenceNumber = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion + 2, 2));
+            result.Identifier = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion, 2));
+            result.SequenceNumber = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion + 2, 2));
             // Read as signed values, so a timestamp with the top bit set comes out negative.
             result.OriginateTimestamp = ByteConvert.ToInt32(ByteConvert.getSubByteArry(data, postion + 4, 4));
             result.ReceiveTimestamp = ByteConvert.ToInt32(ByteConvert.getSubByteArry(data, postion + 8, 4));

@@ -32,8 +32,8 @@ namespace MelbeTra.ICMPv4
             result.Postion = postion;
             // Two 2-byte fields come first (unused, then next-hop MTU); the quoted original
             // datagram starts at postion + 4.
-            result.unused = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion, 2));
-            result.NextHopMTU = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion + 2, 2));
+            result.unused = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion, 2));
+            result.NextHopMTU = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion + 2, 2));
             result.PayloadData = data.Skip(postion + 4).ToArray();
             return result;
         }

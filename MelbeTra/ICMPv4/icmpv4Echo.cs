@@ -24,8 +24,8 @@ namespace MelbeTra.ICMPv4
             icmpv4Echo temp = new icmpv4Echo();
             temp.rawData = data;
             temp.Postion = postion;
-            temp.Identifier = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion, 2));
-            temp.SequenceNumber = ByteConvert.ToInt16(ByteConvert.getSubByteArry(data, postion+2, 2));
+            temp.Identifier = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion, 2));
+            temp.SequenceNumber = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion+2, 2));
             temp.PayloadData = data.Skip(postion+4).ToArray();
             return temp;
         }

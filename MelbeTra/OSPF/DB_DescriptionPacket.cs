@@ -17,7 +17,7 @@ namespace MelbeTra.OSPF
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, DB_DescriptionFields.InterfaceMTUPostion, DB_DescriptionFields.InterfaceMTU));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, DB_DescriptionFields.InterfaceMTUPostion, DB_DescriptionFields.InterfaceMTU));
             }
         }
         public byte Options

@@ -33,7 +33,7 @@ namespace MelbeTra.OSPF
             get
             {
                 // Two bytes read big-endian, most significant byte first.
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(this.rawData, HelloFields.HelloIntervalPostion, HelloFields.HelloInterval));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(this.rawData, HelloFields.HelloIntervalPostion, HelloFields.HelloInterval));
             }
         }
         public byte Options

@@ -20,7 +20,7 @@ namespace MelbeTra.OSPF
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgeFields.LSAgePostion, LS_AcknowledgeFields.LSAge));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgeFields.LSAgePostion, LS_AcknowledgeFields.LSAge));
             }
         }
         public byte Options
@@ -126,14 +126,14 @@ namespace MelbeTra.OSPF
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgeFields.LSChecksumPostion, LS_AcknowledgeFields.LSChecksum));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgeFields.LSChecksumPostion, LS_AcknowledgeFields.LSChecksum));
             }
         }
         public UInt16 Length
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgeFields.LengthPostion, LS_AcknowledgeFields.Length));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgeFields.LengthPostion, LS_AcknowledgeFields.Length));
             }
         }
         public byte[] PayloadData

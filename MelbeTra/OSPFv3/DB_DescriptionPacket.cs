@@ -141,7 +141,7 @@ namespace MelbeTra.OSPFv3
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, DB_DescriptionFields.InterfaceMTUPostion, DB_DescriptionFields.InterfaceMTU));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, DB_DescriptionFields.InterfaceMTUPostion, DB_DescriptionFields.InterfaceMTU));
             }
         }
 

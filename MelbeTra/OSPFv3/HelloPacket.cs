@@ -131,14 +131,14 @@ namespace MelbeTra.OSPFv3
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, HelloFields.HelloIntervalPostion, HelloFields.HelloInterval));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, HelloFields.HelloIntervalPostion, HelloFields.HelloInterval));
             }
         }
         public UInt16 RouterDeadInterval
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, HelloFields.RouterDeadIntervalPostion, HelloFields.RouterDeadInterval));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, HelloFields.RouterDeadIntervalPostion, HelloFields.RouterDeadInterval));
             }
         }
         public IPAddress DesignatedRouter

@@ -30,7 +30,7 @@ namespace MelbeTra.OSPFv3
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgePacketFields.LsAgePostion, LS_AcknowledgePacketFields.LsAge));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgePacketFields.LsAgePostion, LS_AcknowledgePacketFields.LsAge));
             }
         }
         public Ospfv3LsType LsType
@@ -39,7 +39,7 @@ namespace MelbeTra.OSPFv3
             {
                 // Two bytes big-endian cast to the enum; values with no named member still come
                 // through.
-                return (Ospfv3LsType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgePacketFields.LsTypePostion, LS_AcknowledgePacketFields.LsType));
+                return (Ospfv3LsType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgePacketFields.LsTypePostion, LS_AcknowledgePacketFields.LsType));
             }
         }
         public IPAddress LinkStataID
@@ -68,14 +68,14 @@ namespace MelbeTra.OSPFv3
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgePacketFields.LSChecksumPostion, LS_AcknowledgePacketFields.LSChecksum));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgePacketFields.LSChecksumPostion, LS_AcknowledgePacketFields.LSChecksum));
             }
         }
         public ushort Length
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgePacketFields.LengthPostion, LS_AcknowledgePacketFields.Length));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, LS_AcknowledgePacketFields.LengthPostion, LS_AcknowledgePacketFields.Length));
             }
         }
 

@@ -23,7 +23,7 @@ namespace MelbeTra.OSPFv3
         {
             get
             {
-                return (Ospfv3LsType)ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, LsTypePostion, 2));
+                return (Ospfv3LsType)ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, LsTypePostion, 2));
             }
         }
         public IPAddress LinkStateID

@@ -31,7 +31,7 @@ namespace MelbeTra.RIPng
         {
             get
             {
-                return ByteConvert.ToInt16(ByteConvert.getSubByteArry(rawData, RouteEntryFields.RouteTagPostion, RouteEntryFields.RouteTag));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, RouteEntryFields.RouteTagPostion, RouteEntryFields.RouteTag));
             }
         }
         /// <summary>
