@@ -149,7 +149,7 @@ namespace MelbeTra
                     result = "注销登录"; break;
                 case QqCommandType.HeartBeatMessage:
                     result = "心跳信息"; break;
-                case QqCommandType.UpdateUserInfoation: ;
+                case QqCommandType.UpdateUserInfoation:
                     result = "更新用户信息"; break;
                 case QqCommandType.SerachUser:
                     result = "搜索用户"; break;

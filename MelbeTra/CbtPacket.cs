@@ -46,7 +46,7 @@ namespace MelbeTra
 
                 // Low nibble values 0 to 8 map to CBTType. Values 9 to 15 give unnamed enum
                 // values.
-                return (CBTType)(byte)(((rawData[CbtFields.VersionTypePostion] & 0x0f)));
+                return (CBTType)(rawData[CbtFields.VersionTypePostion] & 0x0f);
             }
         }
         /// <summary>

@@ -36,7 +36,7 @@ namespace MelbeTra
         /// </summary>
         public DCAPType Protocol
         {
-            get { return (DCAPType)(byte)((this.ProtocolVersion & 0xF0) >> 4); }
+            get { return (DCAPType)((this.ProtocolVersion & 0xF0) >> 4); }
         }
         /// <summary>
         /// 采集的报文内部版本

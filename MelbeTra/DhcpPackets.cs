@@ -22,7 +22,7 @@ namespace MelbeTra
         /// </summary>
         public byte OP
         {
-            get { return rawData[0]; }
+            get { return rawData[DhcpFields.OPPostion]; }
             
         }
         
@@ -31,7 +31,7 @@ namespace MelbeTra
         /// </summary>
         public HardLayers HType
         {
-            get { return (HardLayers)rawData[1]; }
+            get { return (HardLayers)rawData[DhcpFields.HTypePostion]; }
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace MelbeTra
         /// </summary>
         public byte HLen
         {
-            get { return rawData[2]; }
+            get { return rawData[DhcpFields.HLenPostion]; }
         }
         
         /// <summary>
@@ -47,7 +47,7 @@ namespace MelbeTra
         /// </summary>
         public byte Hops
         {
-            get { return rawData[3]; }
+            get { return rawData[DhcpFields.HopsPostion]; }
         }
         
         /// <summary>

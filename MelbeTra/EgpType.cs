@@ -6,7 +6,7 @@ namespace MelbeTra
     //http://www.iana.org/assignments/ip-multicast/ip-multicast.xhtml
     //http://technet.microsoft.com/en-us/library/bb496299.aspx
 
-    #region EpgType 
+    #region EgpType 
     public enum EgpType : byte
     {
         /// <summary>

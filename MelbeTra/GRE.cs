@@ -33,7 +33,7 @@ namespace MelbeTra
             {
                 // Reads the first two bytes together as one 16-bit value: the flag byte followed
                 // by the flags/version byte.
-                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, 0, GREFields.CRKSsRecur + GREFields.FlagsVersion));
+                return ByteConvert.ToUInt16(ByteConvert.getSubByteArry(rawData, GREFields.CRKSsRecurtPostion, GREFields.CRKSsRecur + GREFields.FlagsVersion));
             }
         }
 
@@ -45,7 +45,7 @@ namespace MelbeTra
         {
             get
             {
-                return (ushort)((rawData[0] & 0x80) >> 7);
+                return (ushort)((rawData[GREFields.CRKSsRecurtPostion] & 0x80) >> 7);
             }
         }
 
@@ -56,7 +56,7 @@ namespace MelbeTra
         {
             get
             {
-                return (ushort)((rawData[0] & 0x40) >> 6);
+                return (ushort)((rawData[GREFields.CRKSsRecurtPostion] & 0x40) >> 6);
             }
         }
 
@@ -67,7 +67,7 @@ namespace MelbeTra
         {
             get
             {
-                return (ushort)((rawData[0] & 0x20) >> 5);
+                return (ushort)((rawData[GREFields.CRKSsRecurtPostion] & 0x20) >> 5);
             }
         }
 
@@ -78,7 +78,7 @@ namespace MelbeTra
         {
             get
             {
-                return (ushort)((rawData[0] & 0x10) >> 4);
+                return (ushort)((rawData[GREFields.CRKSsRecurtPostion] & 0x10) >> 4);
             }
         }
 
@@ -92,7 +92,7 @@ namespace MelbeTra
             {
                 // Lower-case s is a separate bit from S; only the letter case tells the two
                 // properties apart.
-                return (ushort)((rawData[0] & 0x08) >> 3);
+                return (ushort)((rawData[GREFields.CRKSsRecurtPostion] & 0x08) >> 3);
             }
         }
 
@@ -103,7 +103,7 @@ namespace MelbeTra
         {
             get
             {
-                return (ushort)((rawData[0] & 0x07));
+                return (ushort)((rawData[GREFields.CRKSsRecurtPostion] & 0x07));
             }
         }
 
@@ -116,7 +116,7 @@ namespace MelbeTra
             {
                 // Only the low 3 bits of the second byte are read, so the upper flag bits never
                 // affect the version.
-                return (GREVersion)(rawData[1] & 0x07);
+                return (GREVersion)(rawData[GREFields.FlagsVersionPostion] & 0x07);
             }
         }
 
@@ -131,7 +131,7 @@ namespace MelbeTra
                 // returning 0.
                 if (Version == GREVersion.GREv1)
                 {
-                    return (ushort)((rawData[1] & 0x80) >> 7);
+                    return (ushort)((rawData[GREFields.FlagsVersionPostion] & 0x80) >> 7);
                 }
                 else
                 {
@@ -150,11 +150,11 @@ namespace MelbeTra
                 {
                     // In version 1 the top bit is A, so only 4 flag bits remain (mask 0x78);
                     // version 0 takes 5 bits (mask 0xF8).
-                    return (ushort)((rawData[1] & 0x78) >> 3);
+                    return (ushort)((rawData[GREFields.FlagsVersionPostion] & 0x78) >> 3);
                 }
                 else if (Version == GREVersion.GREv0)
                 {
-                    return (ushort)((rawData[1] & 0xF8) >> 3);
+                    return (ushort)((rawData[GREFields.FlagsVersionPostion] & 0xF8) >> 3);
                 }
                 else
                 {

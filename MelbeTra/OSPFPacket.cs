@@ -108,12 +108,12 @@ namespace MelbeTra
         /// <summary>
         /// 版本
         /// </summary>
-        public byte Version { get { return rawData[0]; } }
+        public byte Version { get { return rawData[OSPFFields.VersionPostion]; } }
 
         /// <summary>
         /// 类型
         /// </summary>
-        public OSPFType Type { get { return (OSPFType)rawData[1]; } }
+        public OSPFType Type { get { return (OSPFType)rawData[OSPFFields.TypePostion]; } }
 
         /// <summary>
         /// 包长度

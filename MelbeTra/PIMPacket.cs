@@ -64,7 +64,7 @@ namespace MelbeTra
             get
             {
                 // Low nibble; 0x20 gives version 2 and type 0.
-                return (PIMType)(byte)(Version_Type & 0x0F);
+                return (PIMType)(Version_Type & 0x0F);
             }
         }
 

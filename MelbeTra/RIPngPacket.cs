@@ -18,7 +18,7 @@ namespace MelbeTra
         /// <summary>
         /// 协议路由表
         /// </summary>
-        private List<RouteEntryPacket> _RouterEnteryLst;
+        private List<RouteEntryPacket> _RouterEntryLst;
 
         /// <summary>
         /// 构造函数
@@ -75,11 +75,11 @@ namespace MelbeTra
         /// <returns></returns>
         public List<RouteEntryPacket> GetRouterEnter()
         {
-            if (this._RouterEnteryLst == null)
+            if (this._RouterEntryLst == null)
             {
-                _RouterEnteryLst = RouteEntryPacket.CreatRouterEntry(this.PayloadData);
+                _RouterEntryLst = RouteEntryPacket.CreatRouterEntry(this.PayloadData);
             }
-            return _RouterEnteryLst;
+            return _RouterEntryLst;
         } 
     }
 }

@@ -23,7 +23,7 @@ namespace MelbeTra
         /// </summary>
         public RipCommandType Command
         {
-            get { return (RipCommandType)rawData[0]; }
+            get { return (RipCommandType)rawData[RipFields.CommandPostion]; }
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace MelbeTra
         /// </summary>
         public int Version
         {
-            get { return (int)rawData[1]; }
+            get { return rawData[RipFields.VersionPostion]; }
         }
 
         /// <summary>

@@ -52,10 +52,8 @@ namespace MelbeTra.DNS
                     packet.name = ByteConvert.getNameEnd(rawData, postion);
                     postion += packet.name.Length;
                 }
-                int num1 = rawData[postion++] * (int)Math.Pow(16, 2) + rawData[postion++];
-                int num2 = rawData[postion++] * (int)Math.Pow(16, 2) + rawData[postion++];
-                packet.dnsType = (DnsType)(ushort)num1;
-                packet.dnsClass = (DnsClass)(ushort)num2;
+                packet.dnsType = (DnsType)(rawData[postion++] * (int)Math.Pow(16, 2) + rawData[postion++]);
+                packet.dnsClass = (DnsClass)(rawData[postion++] * (int)Math.Pow(16, 2) + rawData[postion++]);
                 packet.TTL = ByteConvert.ToInt32(rawData.Skip(postion).Take(4).ToArray());
                 postion = postion+4;
                 packet.payLength = ByteConvert.ToUInt16(rawData.Skip(postion).Take(2).ToArray());

@@ -21,13 +21,13 @@ namespace MelbeTra.ICMPv4
         /// </summary>
         public static icmpv4Echo CreatEcho(byte[] data,int postion)
         {
-            icmpv4Echo temp = new icmpv4Echo();
-            temp.rawData = data;
-            temp.Postion = postion;
-            temp.Identifier = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion, 2));
-            temp.SequenceNumber = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion+2, 2));
-            temp.PayloadData = data.Skip(postion+4).ToArray();
-            return temp;
+            icmpv4Echo packet = new icmpv4Echo();
+            packet.rawData = data;
+            packet.Postion = postion;
+            packet.Identifier = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion, 2));
+            packet.SequenceNumber = ByteConvert.ToUInt16(ByteConvert.getSubByteArry(data, postion+2, 2));
+            packet.PayloadData = data.Skip(postion+4).ToArray();
+            return packet;
         }
        
     }

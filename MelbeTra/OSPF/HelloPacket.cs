@@ -40,7 +40,7 @@ namespace MelbeTra.OSPF
         {
             get
             {
-                return (byte)this.rawData[HelloFields.OptionsPostion];
+                return this.rawData[HelloFields.OptionsPostion];
             }
         }
         /// <summary>
@@ -108,7 +108,7 @@ namespace MelbeTra.OSPF
         {
             get
             {
-                return (byte)this.rawData[HelloFields.RouterPriorityPostion];
+                return this.rawData[HelloFields.RouterPriorityPostion];
             }
         }
         public int RouterDeadInterval
@@ -144,7 +144,7 @@ namespace MelbeTra.OSPF
             {
                 List<IPAddress> ipAddressList = new List<IPAddress>();
                 // A trailing run of fewer than four bytes holds no address.
-                for (int i = 20; rawData.Length >= (i + 4); i += 4)
+                for (int i = HelloFields.ActiveNeighborListPostion; rawData.Length >= (i + 4); i += 4)
                 {
                     ipAddressList.Add(ByteConvert.getIPv4(rawData, i));
                 }

@@ -162,8 +162,7 @@ namespace MelbeTra.OSPF
             List<LS_AcknowledgePacket> LSAList = new List<LS_AcknowledgePacket>();
             for (int i = 0; i < data.Length; i += 20)
             {
-                LS_AcknowledgePacket temp = new LS_AcknowledgePacket(data.Skip(i).Take(20).ToArray());
-                LSAList.Add(temp);
+                LSAList.Add(new LS_AcknowledgePacket(data.Skip(i).Take(20).ToArray()));
             }
             return LSAList;
         }

@@ -224,7 +224,7 @@ namespace MelbeTra.OSPFv3
         public List<LS_AcknowledgePacketPacket> GetLS_AckList()
         {
             //最小包大小提取：20字节
-            if (_lsAckList == null && PayloadData.Length >= 20)
+            if (_lsAckList == null && PayloadData.Length >= LS_AcknowledgePacketFields.PacketHeadLength)
             {
                 _lsAckList = LS_AcknowledgePacketPacket.CreatOspfv3LSA(PayloadData);
             }

@@ -85,12 +85,11 @@ namespace MelbeTra.OSPFv3
         public static List<LS_AcknowledgePacketPacket> CreatOspfv3LSA(byte[] data)
         {
             List<LS_AcknowledgePacketPacket> result = new List<LS_AcknowledgePacketPacket>();
-            for (int i = 0; i < data.Length; i += 20)
+            for (int i = 0; i < data.Length; i += LS_AcknowledgePacketFields.PacketHeadLength)
             {
                 // A short final piece is kept with fewer bytes, and its field getters throw
                 // ArgumentException.
-                LS_AcknowledgePacketPacket temp = new LS_AcknowledgePacketPacket(data.Skip(i).Take(20).ToArray());
-                result.Add(temp);
+                result.Add(new LS_AcknowledgePacketPacket(data.Skip(i).Take(LS_AcknowledgePacketFields.PacketHeadLength).ToArray()));
             }
             return result;
         }
